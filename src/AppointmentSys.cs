@@ -105,7 +105,7 @@ namespace CYVADOR
         {
             string strSQL = "INSERT INTO `appointment` (`memID`,`name`,`operator`, `project`, `time`,`location`,`comment`,`beread`) VALUES ('"
                 + EscapeSql(apt.getmemID()) + "', '" + EscapeSql(apt.getName()) + "', '" + EscapeSql(apt.getOperator())
-                + "', '" + EscapeSql(apt.getProject()) + "', '" + apt.getTime() + "', '"+EscapeSql(Settings.getSettingString("Location"))+"','"+ EscapeSql(apt.getComment())
+                + "', '" + EscapeSql(apt.getProject()) + "', '" + apt.getTime().ToString("yyyy-MM-dd HH:mm:ss") + "', '"+EscapeSql(Settings.getSettingString("Location"))+"','"+ EscapeSql(apt.getComment())
                 + "','否')";
             int lRes = mysql.executeSQL(strSQL);
             return lRes == 1;

@@ -115,7 +115,7 @@ namespace CYVADOR
             {
                 //把JSON字符串反序列化成键值对对象
                 JavaScriptSerializer jas = new JavaScriptSerializer();
-                string infoUrl = string.Format("https://api.weixin.qq.com/cgi-bin/user/info?access_token={0}&openid={1}&lang=zh_CN", token, openid);
+                string infoUrl = string.Format(Senparc.Weixin.Config.ApiMpHost + "/cgi-bin/user/info?access_token={0}&openid={1}&lang=zh_CN", token, openid);
                 return (Dictionary<string, object>)jas.DeserializeObject(WebRequestHelper.WebRequestPostOrGet(infoUrl, ""));
             }
             catch (Exception ex)
@@ -132,7 +132,7 @@ namespace CYVADOR
         {
             //把JSON字符串反序列化成键值对对象
             JavaScriptSerializer jas = new JavaScriptSerializer();
-            string infoUrl = string.Format("https://api.weixin.qq.com/cgi-bin/user/info?access_token={0}&openid={1}&lang=zh_CN", token, openid);
+            string infoUrl = string.Format(Senparc.Weixin.Config.ApiMpHost + "/cgi-bin/user/info?access_token={0}&openid={1}&lang=zh_CN", token, openid);
             Dictionary<string, object> result = (Dictionary<string, object>)jas.DeserializeObject(WebRequestHelper.WebRequestPostOrGet(infoUrl, ""));
 
             //contentStr：返回信息内容（JSON字符串）

@@ -7,8 +7,6 @@ using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
 using System.Data;
 using System.Data.OleDb;
 using Senparc.Weixin.MP.AdvancedAPIs;
-using XLZBLL;
-using XLZDAL;
 
 namespace CYVADOR
 {

@@ -1,7 +1,5 @@
 using Senparc.Weixin.MP.AdvancedAPIs;
-using Senparc.Weixin.MP.AdvancedAPIs.Card;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
-using Senparc.Weixin.MP.AdvancedAPIs.User;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -368,13 +366,6 @@ namespace CYVADOR
 
         }
 
-        private static string EscapeSql(string value)
-        {
-            if (value == null)
-                return null;
-            return value.Replace("\\", "\\\\").Replace("'", "\\'");
-        }
-
         public static bool AddOpenID(string strOpenID, string strmemID, string strName, string strTel)
         {
             if (Settings.getSettingBool("LocalDB"))
@@ -388,7 +379,7 @@ namespace CYVADOR
             }
 
 
-            using (MySqlHelper mysql0 = new MySqlHelper("weixinmp", "weixinmp", "<WEIXINMP_DB_PASSWORD>"))
+            using (MySqlHelper mysql0 = new MySqlHelper("weixinmp", "weixinmp", "PASSWORD_PLACEHOLDER"))
             {
                 string strSQL = "select COUNT(*) from `openid` where `openid` = '" + EscapeSql(strOpenID) + "'";
                 DataTable dt = mysql0.getData(strSQL);

@@ -8,10 +8,8 @@ using System.Threading;
 using System.Web;
 using System.Windows.Forms;
 
-using Senparc.Weixin.MP;
 using System.IO;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
-using Senparc.Weixin.MP.AdvancedAPIs.User;
 using Senparc.Weixin.MP.AdvancedAPIs;
 using System.Web.Script.Serialization;
 
@@ -775,7 +773,7 @@ public partial class Form1 : Form
         string strResult = string.Empty;
         try
         {
-            string out_url = "https://api.weixin.qq.com/cgi-bin/message/template/send?access_token=" + token;
+            string out_url = Senparc.Weixin.Config.ApiMpHost + "/cgi-bin/message/template/send?access_token=" + token;
             string strOut = "{\"touser\": \"" + openid + "\",\"template_id\": \"" + templateid + "\", \"topcolor\": \"#FF0000\", " +
             "\"data\": {\"first\": {\"value\": \"您好，您有一条回款通知信息\"}," +
             "\"keyword1\": { \"value\": \"单位名称\"}," +

@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 
-using Senparc.Weixin.MP.AdvancedAPIs.User;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
 using Senparc.Weixin.MP.AdvancedAPIs;
 using Senparc.Weixin.Exceptions;
@@ -16,11 +15,6 @@ namespace CYVADOR
 {
     public partial class Form1 : Form
     {
-        Login lg;
-        public static SendSMS sender = null;
-
-        private static object reportlocker = new object();
-
         //刷卡微信通知
         private static bool SendWeixinSwingcard(MySqlHelper mysql, SwingCard sc)
         {

@@ -6,13 +6,9 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using MySql.Data.MySqlClient;
-using Excel = Microsoft.Office.Interop.Excel;
 using Senparc.Weixin;
-using Senparc.Weixin.MP;
-using Senparc.Weixin.MP.AdvancedAPIs.MassMessage;
 using Senparc.Weixin.MP.AdvancedAPIs;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
-using Senparc.Weixin.MP.TenPayLibV3;
 using System.Collections.Generic;
 using Senparc.Weixin.MP.CommonAPIs;
 using System.Drawing.Imaging;
@@ -464,10 +460,14 @@ namespace CYVADOR
                     break;
                 case Keys.F10:
                     {
-                        // With Ctrl or Shift, F10 is left unhandled so other handlers can use it.
-                        // Only a bare F10 opens accounts.
+                        // Ctrl+F10 runs the manual backup; with Ctrl or Shift, F10 is left unhandled
+                        // so other handlers can use it. Only a bare F10 opens accounts.
                         if (e.Control || e.Shift) // Ctrl+F10 = 手动备份，Shift+F10看似是从context菜单键而来
                         {
+                            if (e.Control)
+                            {
+                                btnBackup_Click(this, EventArgs.Empty);
+                            }
                             e.Handled = false;
                             break;
                         }

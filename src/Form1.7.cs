@@ -1,4 +1,3 @@
-using HttpHelper;
 using Senparc.Weixin.MP.AdvancedAPIs;
 using System;
 using System.Collections.Generic;
@@ -271,6 +270,33 @@ namespace CYVADOR
             public TemplateMessage.TemplateDataItem keyword1 { get; set; }
             public TemplateMessage.TemplateDataItem keyword2 { get; set; }
             public TemplateMessage.TemplateDataItem keyword3 { get; set; }
+            public TemplateMessage.TemplateDataItem keyword4 { get; set; }
+            public TemplateMessage.TemplateDataItem remark { get; set; }
+        }
+
+        // 充值成功通知 无赠送
+        public class TemplateDataRechargeWithoutLargess
+        {
+            public TemplateMessage.TemplateDataItem first { get; set; }
+            public TemplateMessage.TemplateDataItem keyword1 { get; set; }
+            public TemplateMessage.TemplateDataItem keyword2 { get; set; }
+            public TemplateMessage.TemplateDataItem keyword3 { get; set; }
+            public TemplateMessage.TemplateDataItem remark { get; set; }
+        }
+
+        // 消费撤销通知，LM模板用time1到amount4，旧模板用keyword1到keyword4
+        public class TemplateDataCancelSwingcard
+        {
+            public TemplateMessage.TemplateDataItem first { get; set; }
+            public TemplateMessage.TemplateDataItem time1 { get; set; }//消费时间
+            public TemplateMessage.TemplateDataItem thing2 { get; set; }//消费项目
+            public TemplateMessage.TemplateDataItem amount3 { get; set; }//消费金额
+            public TemplateMessage.TemplateDataItem amount4 { get; set; }//账户余额
+            public TemplateMessage.TemplateDataItem keyword1 { get; set; }
+            public TemplateMessage.TemplateDataItem keyword2 { get; set; }
+            public TemplateMessage.TemplateDataItem keyword3 { get; set; }
+            public TemplateMessage.TemplateDataItem keyword4 { get; set; }
+            public TemplateMessage.TemplateDataItem remark { get; set; }
         }
         #endregion
 

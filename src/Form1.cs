@@ -18,6 +18,8 @@ namespace CYVADOR
 {
     public partial class Form1 : Form
     {
+        public delegate bool WNDENUMPROC(IntPtr hWnd, int lParam);//EnumWindows的回调函数
+
         [DllImport("user32.dll")]
         private static extern bool EnumWindows(WNDENUMPROC lpEnumFunc, int lParam);//WINDOWS系统函数
 
@@ -223,8 +225,7 @@ namespace CYVADOR
                 Settings.Init("cyvador.setting");
                 mysql = new MySqlHelper();
                 thLoadData = new Thread(new ParameterizedThreadStart(LoadMemberTable));//提前读取会员数据
-                //增加该代码后，重启软件才能连接到新的数据库而不能使用当前的链接，否则会报错：无法加载或初始化SSL库。
-                thLoadData.Start();
+                thLoadData.Start(mysql);
             }
             bTrial = LoadConfig.GetConfigBool(mysql, "Trial", false);
             CheckSystemTime(mysql);
@@ -822,6 +823,8 @@ namespace CYVADOR
         }
         public static void ActionBackup(MySqlHelper mysql, string action = "")
         {
+            Thread t = new Thread(new ParameterizedThreadStart(doActionBackup));
+            t.Start(action);
         }
         private void FetchWeChat(MySqlHelper mysql)
         {

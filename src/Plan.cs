@@ -10,8 +10,6 @@ using Senparc.Weixin;
 using Senparc.Weixin.MP.AdvancedAPIs;
 using Senparc.Weixin.MP.AdvancedAPIs.TemplateMessage;
 
-using Senparc.Weixin.MP;
-using Senparc.Weixin.MP.Containers;
 
 namespace CYVADOR
 {

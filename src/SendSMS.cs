@@ -158,7 +158,7 @@ namespace CYVADOR
                 string timestamp = d.ToString("yyyyMMddhhmmss");
                 string signParam = m_mainAccount + m_mainToken + timestamp;
                 string sig = MD5Encrypt(signParam);
-                string url = "https://" + m_restAddress + ":" + m_restPort + "/" + softVer + "/Accounts/" + m_mainAccount + "/SMS/Messages?sig=" + sig;
+                string url = Utility.getHost("SMSHostYTX", "https://" + m_restAddress + ":" + m_restPort) + "/" + softVer + "/Accounts/" + m_mainAccount + "/SMS/Messages?sig=" + sig;
                 Uri myUri = new Uri(url);
                 HttpWebRequest request = WebRequest.Create(myUri) as HttpWebRequest;
 
@@ -437,7 +437,7 @@ namespace CYVADOR
                 string timestamp = d.ToString("yyyyMMddhhmmss");
                 string signParam = m_mainAccount + m_mainToken + timestamp;
                 string sig = MD5Encrypt(signParam);
-                string url = "https://" + m_restAddress + ":" + m_restPort + "/" + softVer + "/" + "Accounts" + "/" + m_mainAccount + "/SMS/TemplateSMS?sig=" + sig;
+                string url = Utility.getHost("SMSHostYTX", "https://" + m_restAddress + ":" + m_restPort) + "/" + softVer + "/" + "Accounts" + "/" + m_mainAccount + "/SMS/TemplateSMS?sig=" + sig;
                 Uri myUri = new Uri(url);
                 HttpWebRequest request = WebRequest.Create(myUri) as HttpWebRequest;
 
@@ -607,13 +607,13 @@ namespace CYVADOR
             string server = LoadConfig.GetConfig(mysql, "SMSServer");
             if (server == "LK")
             {
-                Url = "https://sdk2.028lk.com/sdk2/SelSum.aspx?";
+                Url = Utility.getHost("SMSHostLK", "https://sdk2.028lk.com") + "/sdk2/SelSum.aspx?";
                 Url += "CorpID=" + user;
                 Url += "&Pwd=" + key;
             }
             else if (server == "HD")
             {
-                Url = "http://203.0.113.77:8088/sms.aspx?";
+                Url = Utility.getHost("SMSHostHD", "http://203.0.113.77:8088") + "/sms.aspx?";
                 Url += "userid=" + id;
                 Url += "&account=" + user;
                 Url += "&password=" + key;
@@ -677,7 +677,7 @@ namespace CYVADOR
         {
             string strText = "您的登录验证码是：" + strCode + "，请妥善保管，避免外泄。";
 
-            string targeturl = "https://sdk2.028lk.com/utf8/BatchSend2.aspx?";
+            string targeturl = Utility.getHost("SMSHostLK", "https://sdk2.028lk.com") + "/utf8/BatchSend2.aspx?";
             targeturl += "CorpID=YOUR_CORP_ID&Pwd=YOUR_PASSWORD&Mobile=" + strTel + "&Content=" + strText;
             targeturl = targeturl.Trim();
             int result = DoSendSMS(targeturl);

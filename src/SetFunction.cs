@@ -99,7 +99,7 @@ namespace CYVADOR
             cbLog.Checked = LoadConfig.GetConfigBool(mysql, "EnableLog", false);
             // The subscription flag lives in a separate database, keyed by the DBUser name from
             // the local settings file. It is not stored in the main config.
-            using (MySqlHelper weixinMysql = new MySqlHelper("weixinmp", "weixinmp", "<WEIXINMP_DB_PASSWORD>"))
+            using (MySqlHelper weixinMysql = new MySqlHelper("weixinmp", "weixinmp", "PASSWORD_PLACEHOLDER"))
             {
                 string username = Settings.getSettingString("DBUser");
                 string sql = "select * from  unsub where username = '" + EscapeSql(username) + "'";
@@ -570,7 +570,7 @@ namespace CYVADOR
                 return;
             }
 
-            using (MySqlHelper weixinMysql = new MySqlHelper("weixinmp", "weixinmp", "<WEIXINMP_DB_PASSWORD>"))
+            using (MySqlHelper weixinMysql = new MySqlHelper("weixinmp", "weixinmp", "PASSWORD_PLACEHOLDER"))
             {
                 string username = Settings.getSettingString("DBUser");
                 string sql = "";

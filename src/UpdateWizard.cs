@@ -164,9 +164,9 @@ namespace CYVADOR {
                             // fields are always added without one. An empty defaultvalue also
                             // means no default clause.
                             if (field.defaultvalue == "" || field.type == "tinytext") {
-                                strSql = "alter table " + table.getName() + " add " + field.name + " " + field.type;
+                                strSql = "alter table " + table.getName() + " add `" + field.name + "` " + field.type;
                             } else {
-                                strSql = "alter table " + table.getName() + " add " + field.name + " " + field.type + " default " + field.defaultvalue;
+                                strSql = "alter table " + table.getName() + " add `" + field.name + "` " + field.type + " default " + field.defaultvalue;
                             }
                             usermysql.executeSQL(strSql);
                         }
@@ -181,9 +181,9 @@ namespace CYVADOR {
                             // Each field ends with a comma. The PRIMARY KEY clause appended after
                             // the loop closes the list, so the statement stays valid even with
                             // zero fields.
-                            createsql = createsql + field.name + " " + field.type + ",";
+                            createsql = createsql + "`" + field.name + "` " + field.type + ",";
                         } else {
-                            createsql = createsql + field.name + " " + field.type + " default " + field.defaultvalue + ",";
+                            createsql = createsql + "`" + field.name + "` " + field.type + " default " + field.defaultvalue + ",";
                         }
                     }
                     createsql = createsql + "PRIMARY KEY (`Id`) ) ENGINE=InnoDB DEFAULT CHARSET=utf8;";
@@ -210,10 +210,10 @@ namespace CYVADOR {
         /// are not wrapped in try, so a failure here propagates to the caller.
         /// </summary>
         private void UpdateMySqlTableColumn(MySqlHelper mysql) {
-            string strSql = "alter table project alter column cashprice tinytext";
+            string strSql = "alter table project modify column cashprice tinytext";
             mysql.executeSQL(strSql);
 
-            strSql = "alter table project alter column price tinytext";
+            strSql = "alter table project modify column price tinytext";
             mysql.executeSQL(strSql);
         }
 
@@ -465,8 +465,8 @@ namespace CYVADOR {
         List<MySqlTable> getMySqlTables() {
             List<MySqlTable> tables = new List<MySqlTable>();
 
-            // Table and field names go into the SQL unquoted. A name that is a MySQL reserved word
-            // would need backticks to be accepted.
+            // Field names are back-quoted in the SQL, so reserved words such as left and before
+            // are accepted.
             MySqlTable table = new MySqlTable("account");
             table.AddField("type", "tinytext", "''");
             table.AddField("amount", "float", "0");
@@ -499,6 +499,11 @@ namespace CYVADOR {
             table.AddField("timefrom", "datetime", "'2004-06-18 00:00:00'");
             table.AddField("timeto", "datetime", "'2004-06-18 00:00:00'");
             table.AddField("location", "tinytext", "''");
+            tables.Add(table);
+            
+            table = new MySqlTable("config");
+            table.AddField("name", "tinytext", "''");
+            table.AddField("content", "text", "");
             tables.Add(table);
             
             table = new MySqlTable("history");
@@ -597,7 +602,7 @@ namespace CYVADOR {
             table = new MySqlTable("pass");
             table.AddField("name", "tinytext", "''");
             table.AddField("pd", "tinytext", "'cyvador'");
-            table.AddField("enable", "tinytext", "''");
+            table.AddField("enable", "text", "''");
             tables.Add(table);
             
             table = new MySqlTable("plan");

@@ -6,15 +6,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
-using WxPayAPI;
 using System.Data;
 using System.IO;
 using Newtonsoft.Json;
 using SufeiUtil;
 using System.Net;
-using Senparc.Weixin.MP;
 using Senparc.Weixin.MP.AdvancedAPIs;
-using Senparc.Weixin.MP.AdvancedAPIs.User;
 using Senparc.Weixin.MP.AdvancedAPIs.GroupMessage;
 namespace CYVADOR
 {
@@ -264,7 +261,7 @@ namespace CYVADOR
                 HttpHelper http = new HttpHelper();
                 HttpItem item = new HttpItem();
                 string strToken = getAccessToken(mysql);
-                item.URL = "https://api.weixin.qq.com/cgi-bin/qrcode/create?access_token=" + strToken;//URL     可选项 默认为Get                
+                item.URL = Senparc.Weixin.Config.ApiMpHost + "/cgi-bin/qrcode/create?access_token=" + strToken;//URL     可选项 默认为Get                
                 // The scene string is put in by replacing the word "test" in this template, so a
                 // code containing quotes or backslashes goes into the JSON unescaped. 604800
                 // seconds is 7 days, the lifetime of the temporary QR code.
@@ -288,7 +285,7 @@ namespace CYVADOR
                     int index2 = strResult.IndexOf(rightTag);
                     ticket = strResult.Substring(index1, index2 - index1);
                     //根据ticket获取图片
-                    item.URL = "https://mp.weixin.qq.com/cgi-bin/showqrcode?ticket=" + ticket;
+                    item.URL = getHost("WeixinMpHost", "https://mp.weixin.qq.com") + "/cgi-bin/showqrcode?ticket=" + ticket;
                     item.Method = "get";
                     item.ResultType = ResultType.Byte;//认返回编码为Html如果您需要返回Byte[]或者Stream 流。可以传入ResultType.Byte也可以传入ResultType.Stream  返回的对象在 ResultByte或者IStream中
                     result = http.GetHtml(item);
@@ -1092,6 +1089,15 @@ namespace CYVADOR
             return result.Html;
         }
 
+        /// <summary>
+        /// 外部服务器地址：cyvador.setting中设置了就用设置的地址，否则用默认地址
+        /// </summary>
+        public static string getHost(string key, string strDefault)
+        {
+            string strHost = Settings.getSettingString(key);
+            return string.IsNullOrEmpty(strHost) ? strDefault : strHost;
+        }
+
         public static object Clone(object obj)
         {
             MemoryStream MStream = new MemoryStream();
@@ -1107,7 +1113,7 @@ namespace CYVADOR
 
         public OpenApiResult SendTemplateMessage(string token, TemplateModel model)
         {
-            var url = string.Format("https://api.weixin.qq.com/cgi-bin/message/template/send?access_token={0}", token);
+            var url = string.Format(Senparc.Weixin.Config.ApiMpHost + "/cgi-bin/message/template/send?access_token={0}", token);
 
             try
             {

@@ -108,7 +108,7 @@ namespace CYVADOR
                 if (rw.ShowDialog() == DialogResult.OK)
                 {
                     string openId = dtWeChat.Rows[lbWeChat.SelectedIndex]["openid"].ToString();
-                    string access_token = Utility.getAccessToken();
+                    string access_token = Utility.getAccessToken(null);
                     try
                     {
                         // Failures of the send are reported as an expired reply window or an

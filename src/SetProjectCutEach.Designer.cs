@@ -1,0 +1,152 @@
+namespace CYVADOR
+{
+    partial class SetProjectCutEach
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.laName = new System.Windows.Forms.Label();
+            this.cbProject = new System.Windows.Forms.ComboBox();
+            this.laCut = new System.Windows.Forms.Label();
+            this.tbCut = new System.Windows.Forms.TextBox();
+            this.btnAdd = new System.Windows.Forms.Button();
+            this.lbCuts = new System.Windows.Forms.ListBox();
+            this.btnDel = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // laName
+            // 
+            this.laName.AutoSize = true;
+            this.laName.Location = new System.Drawing.Point(24, 15);
+            this.laName.Name = "laName";
+            this.laName.Size = new System.Drawing.Size(80, 18);
+            this.laName.TabIndex = 0;
+            this.laName.Text = "项目";
+            // 
+            // cbProject
+            // 
+            this.cbProject.AccessibleDescription = "请选择项目";
+            this.cbProject.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbProject.FormattingEnabled = true;
+            this.cbProject.Location = new System.Drawing.Point(24, 38);
+            this.cbProject.Name = "cbProject";
+            this.cbProject.Size = new System.Drawing.Size(150, 26);
+            this.cbProject.TabIndex = 1;
+            // 
+            // laCut
+            // 
+            this.laCut.AutoSize = true;
+            this.laCut.Location = new System.Drawing.Point(185, 15);
+            this.laCut.Name = "laCut";
+            this.laCut.Size = new System.Drawing.Size(80, 18);
+            this.laCut.TabIndex = 2;
+            this.laCut.Text = "提成";
+            // 
+            // tbCut
+            // 
+            this.tbCut.AccessibleDescription = "请输入项目提成";
+            this.tbCut.Location = new System.Drawing.Point(185, 37);
+            this.tbCut.Name = "tbCut";
+            this.tbCut.Size = new System.Drawing.Size(80, 28);
+            this.tbCut.TabIndex = 3;
+            // 
+            // btnAdd
+            // 
+            this.btnAdd.Location = new System.Drawing.Point(300, 36);
+            this.btnAdd.Name = "btnAdd";
+            this.btnAdd.Size = new System.Drawing.Size(70, 30);
+            this.btnAdd.TabIndex = 5;
+            this.btnAdd.Text = "添加";
+            this.btnAdd.UseVisualStyleBackColor = true;
+            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
+            // 
+            // lbCuts
+            // 
+            this.lbCuts.AccessibleDescription = "特殊项目提成列表";
+            this.lbCuts.FormattingEnabled = true;
+            this.lbCuts.ItemHeight = 18;
+            this.lbCuts.Location = new System.Drawing.Point(24, 80);
+            this.lbCuts.Name = "lbCuts";
+            this.lbCuts.Size = new System.Drawing.Size(265, 184);
+            this.lbCuts.TabIndex = 6;
+            // 
+            // btnDel
+            // 
+            this.btnDel.Location = new System.Drawing.Point(300, 90);
+            this.btnDel.Name = "btnDel";
+            this.btnDel.Size = new System.Drawing.Size(70, 30);
+            this.btnDel.TabIndex = 7;
+            this.btnDel.Text = "删除";
+            this.btnDel.UseVisualStyleBackColor = true;
+            this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(300, 180);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(70, 30);
+            this.btnOK.TabIndex = 8;
+            this.btnOK.Text = "确定";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(300, 225);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(70, 30);
+            this.btnCancel.TabIndex = 9;
+            this.btnCancel.Text = "取消";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // SetProjectCutEach
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 18F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(390, 280);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnDel);
+            this.Controls.Add(this.lbCuts);
+            this.Controls.Add(this.btnAdd);
+            this.Controls.Add(this.tbCut);
+            this.Controls.Add(this.laCut);
+            this.Controls.Add(this.cbProject);
+            this.Controls.Add(this.laName);
+            this.KeyPreview = true;
+            this.Name = "SetProjectCutEach";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "设置特殊项目提成";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SetProjectCutEach_KeyDown);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label laName;
+        private System.Windows.Forms.ComboBox cbProject;
+        private System.Windows.Forms.Label laCut;
+        private System.Windows.Forms.TextBox tbCut;
+        private System.Windows.Forms.Button btnAdd;
+        private System.Windows.Forms.ListBox lbCuts;
+        private System.Windows.Forms.Button btnDel;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+    }
+}

@@ -1,0 +1,109 @@
+namespace CYVADOR
+{
+    partial class SetUserPassword
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.laPD = new System.Windows.Forms.Label();
+            this.tbPD = new System.Windows.Forms.TextBox();
+            this.laPDAgain = new System.Windows.Forms.Label();
+            this.tbPDAgain = new System.Windows.Forms.TextBox();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // laPD
+            // 
+            this.laPD.AutoSize = true;
+            this.laPD.Location = new System.Drawing.Point(30, 33);
+            this.laPD.Name = "laPD";
+            this.laPD.Size = new System.Drawing.Size(44, 18);
+            this.laPD.TabIndex = 4;
+            this.laPD.Text = "密码";
+            // 
+            // tbPD
+            // 
+            this.tbPD.AccessibleDescription = "请输入密码";
+            this.tbPD.Location = new System.Drawing.Point(120, 30);
+            this.tbPD.Name = "tbPD";
+            this.tbPD.PasswordChar = '*';
+            this.tbPD.Size = new System.Drawing.Size(180, 28);
+            this.tbPD.TabIndex = 0;
+            // 
+            // laPDAgain
+            // 
+            this.laPDAgain.AutoSize = true;
+            this.laPDAgain.Location = new System.Drawing.Point(30, 73);
+            this.laPDAgain.Name = "laPDAgain";
+            this.laPDAgain.Size = new System.Drawing.Size(80, 18);
+            this.laPDAgain.TabIndex = 5;
+            this.laPDAgain.Text = "再次输入";
+            // 
+            // tbPDAgain
+            // 
+            this.tbPDAgain.AccessibleDescription = "请再次输入密码";
+            this.tbPDAgain.Location = new System.Drawing.Point(120, 70);
+            this.tbPDAgain.Name = "tbPDAgain";
+            this.tbPDAgain.PasswordChar = '*';
+            this.tbPDAgain.Size = new System.Drawing.Size(180, 28);
+            this.tbPDAgain.TabIndex = 1;
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(70, 120);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(82, 33);
+            this.btnOK.TabIndex = 2;
+            this.btnOK.Text = "确定";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.Location = new System.Drawing.Point(190, 120);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(82, 33);
+            this.btnCancel.TabIndex = 3;
+            this.btnCancel.Text = "取消";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // SetUserPassword
+            // 
+            this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 18F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(340, 175);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.tbPDAgain);
+            this.Controls.Add(this.laPDAgain);
+            this.Controls.Add(this.tbPD);
+            this.Controls.Add(this.laPD);
+            this.Name = "SetUserPassword";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "设置用户密码";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.Label laPD;
+        private System.Windows.Forms.TextBox tbPD;
+        private System.Windows.Forms.Label laPDAgain;
+        private System.Windows.Forms.TextBox tbPDAgain;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+    }
+}
