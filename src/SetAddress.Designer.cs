@@ -92,7 +92,7 @@ namespace CYVADOR
             // 
             // tbProject
             // 
-            this.tbProject.AccessibleDescription = "请输入经营项目";
+            this.tbProject.AccessibleDescription = "请输入本店经营的项目，以逗号分隔，不填为全部项目";
             this.tbProject.Location = new System.Drawing.Point(120, 138);
             this.tbProject.Name = "tbProject";
             this.tbProject.Size = new System.Drawing.Size(200, 28);

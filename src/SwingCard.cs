@@ -716,8 +716,9 @@ namespace CYVADOR {
             if (Check()) {
                 if (!bMulti) {
                     // Single mode builds the line from the form here, after Check, so fields
-                    // changed just before confirming are included. This line holds seven columns,
-                    // ending with a payment index of "1".
+                    // changed just before confirming are included. It holds the same nine columns
+                    // as a line from AddRecordIntoListBox and replaces the one from an earlier try.
+                    lsRecord.Clear();
                     List<string> t1 = new List<string>();
                     t1.Add(cbItem.Text);
                     t1.Add(tbClock.Text);
@@ -725,18 +726,22 @@ namespace CYVADOR {
                     t1.Add(getCut());
                     t1.Add(cbOperator.Text);
                     t1.Add(cbBell.Text);
-                    t1.Add("1");
+                    t1.Add(getPayment());
+                    t1.Add(Utility.SubFloatStr(balance, tbPrice.Text).ToString());
+                    t1.Add(getMulti());
                     lsRecord.Add(t1);
                     // A referee commission line is added only when a referee is chosen. Its
-                    // commission value is the raw OperatorProject config text.
+                    // commission is this project's entry in the OperatorProject config.
                     if (cbRefereeOperator.Text != "") {
                         t1 = new List<string>();
                         t1.Add("推荐项目提成");
                         t1.Add("0");
                         t1.Add("0");
-                        t1.Add(LoadConfig.GetConfig(mysql, "OperatorProject"));
+                        t1.Add(getProjectRefereeCut());
                         t1.Add(cbRefereeOperator.Text);
                         t1.Add(cbBell.Text);
+                        t1.Add("");
+                        t1.Add("0");
                         t1.Add("1");
                         lsRecord.Add(t1);
                     }

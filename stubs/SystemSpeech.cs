@@ -1,6 +1,6 @@
 // 替身：System.Speech.Synthesis（Mono 没有 System.Speech.dll）。
 // 只有 Speaker.cs 用到的成员：要朗读的文字写到控制台；
-// 输出到 wav 文件时写一个很短的静音 WAV，让 NAudio/SoundPlayer 能正常读取。
+// 输出到 wav 文件时改为写一个很短的静音 WAV，让 NAudio/SoundPlayer 能正常读取。
 using System.IO;
 
 namespace System.Speech.Synthesis
@@ -29,10 +29,13 @@ namespace System.Speech.Synthesis
 
         public void Speak(string textToSpeak)
         {
-            Console.WriteLine("[语音] " + textToSpeak);
             if (strWaveFile != null)
             {
                 WriteSilentWave(strWaveFile);
+            }
+            else
+            {
+                Console.WriteLine("[语音] " + textToSpeak);
             }
         }
 

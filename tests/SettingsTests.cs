@@ -51,6 +51,13 @@ namespace CYVADOR.Tests
                 LoadConfig.LoadMemberType(mysql), cash);
         }
 
+        // Steps that open another dialog or a message box run after onDialog returns, from the dialog's own message loop.
+        static bool Later(Form f, Action a)
+        {
+            f.BeginInvoke(a);
+            return true;
+        }
+
         static List<string> Items(object form, string control)
         {
             object c = Ui.Field<object>(form, control);
@@ -139,9 +146,11 @@ namespace CYVADOR.Tests
                     Ui.Set(f, "tbCut", "20");
                     Ui.Set(f, "tbCashPrice", "100");
                     Ui.Set(f, "tbCashCut", "20");
-                    Ui.Click(f, "btnPaymentPrice_Click");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnPaymentPrice_Click");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 });
                 Assert.Equal("100,微信,80,支付宝,90", TestDb.Scalar("select cashprice from project"));
 
@@ -172,9 +181,11 @@ namespace CYVADOR.Tests
                     Ui.Set(f, "tbName", "前台");
                     Ui.Set(f, "tbNewPD", "1234");
                     Ui.Set(f, "tbNewPDRepeat", "1234");
-                    Ui.Click(f, "btnSetEnable_Click");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnSetEnable_Click");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 });
                 Assert.Empty(boxes);
                 Assert.Equal("充值;刷卡;", TestDb.Scalar("select enable from pass where name = '前台'"));
@@ -202,12 +213,14 @@ namespace CYVADOR.Tests
                 List<string> boxes = Ui.Run(() => Ui.Click(s, "btnModifyUser_Click"), f =>
                 {
                     Ui.Set(f, "tbName", "总经理");
-                    Ui.Click(f, "btnOK_Click");
-                    Ui.Set(f, "tbName", "店长");
-                    Ui.Set(f, "tbNewPD", "5678");
-                    Ui.Set(f, "tbNewPDRepeat", "5678");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnOK_Click");
+                        Ui.Set(f, "tbName", "店长");
+                        Ui.Set(f, "tbNewPD", "5678");
+                        Ui.Set(f, "tbNewPDRepeat", "5678");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 });
                 Assert.Single(boxes);
                 Assert.Contains("总经理", boxes[0]);
@@ -233,9 +246,11 @@ namespace CYVADOR.Tests
                 {
                     if (f is ListOperator)
                     {
-                        Ui.Click(f, "btnAddOperator_Click");
-                        f.Close();
-                        return true;
+                        return Later(f, () =>
+                        {
+                            Ui.Click(f, "btnAddOperator_Click");
+                            f.Close();
+                        });
                     }
                     if (f is SetProjectCutEach)
                     {
@@ -267,11 +282,13 @@ namespace CYVADOR.Tests
                     }
                     Ui.Set(f, "tbName", "小王");
                     Ui.Set(f, "tbTel", "13800138000");
-                    Ui.Click(f, "btnSetProjectEach_Click");
-                    Ui.Click(f, "btnSetProjectPrice_Click");
-                    Ui.Click(f, "btnLadderCut_Click");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnSetProjectEach_Click");
+                        Ui.Click(f, "btnSetProjectPrice_Click");
+                        Ui.Click(f, "btnLadderCut_Click");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 });
                 Assert.DoesNotContain(boxes, b => b.StartsWith("未处理"));
                 DataRow row = TestDb.Query("select * from operator").Rows[0];
@@ -318,9 +335,11 @@ namespace CYVADOR.Tests
                 {
                     if (f is SetMemberType)
                     {
-                        Ui.Click(f, "btnAdd_Click");
-                        f.Close();
-                        return true;
+                        return Later(f, () =>
+                        {
+                            Ui.Click(f, "btnAdd_Click");
+                            f.Close();
+                        });
                     }
                     if (f is SetProjectPrice)
                     {
@@ -332,9 +351,11 @@ namespace CYVADOR.Tests
                     }
                     Ui.Set(f, "tbName", "金卡");
                     Ui.Set(f, "tbMin", "1000");
-                    Ui.Click(f, "btnSetProjectPrice_Click");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnSetProjectPrice_Click");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 }, out s);
                 Assert.DoesNotContain(boxes, b => b.StartsWith("未处理"));
                 Assert.True(s.isUpdateData());
@@ -356,10 +377,12 @@ namespace CYVADOR.Tests
                 {
                     if (f is AddressList)
                     {
-                        Ui.Click(f, "btnAdd_Click");
-                        Ui.Field<ListBox>(f, "lbAddress").SelectedIndex = 0;
-                        Ui.Click(f, "btnSelect_Click");
-                        return true;
+                        return Later(f, () =>
+                        {
+                            Ui.Click(f, "btnAdd_Click");
+                            Ui.Field<ListBox>(f, "lbAddress").SelectedIndex = 0;
+                            Ui.Click(f, "btnSelect_Click");
+                        });
                     }
                     if (f is SetRoom)
                     {
@@ -372,9 +395,11 @@ namespace CYVADOR.Tests
                     Ui.Set(f, "tbName", "东门店");
                     Ui.Set(f, "tbTel", "0571-1234567");
                     Ui.Set(f, "tbAddress", "东门路1号");
-                    Ui.Click(f, "btnRoom_Click");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnRoom_Click");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 }, out s);
                 Assert.DoesNotContain(boxes, b => b.StartsWith("未处理"));
                 Assert.Equal("A,2", TestDb.Scalar("select room from location where name = '东门店'"));
@@ -396,9 +421,11 @@ namespace CYVADOR.Tests
                 {
                     if (f is ListRechargeRule)
                     {
-                        Ui.Click(f, "btnAddRule_Click");
-                        f.Close();
-                        return true;
+                        return Later(f, () =>
+                        {
+                            Ui.Click(f, "btnAddRule_Click");
+                            f.Close();
+                        });
                     }
                     Ui.Set(f, "tbRecharge", "1000");
                     Ui.Set(f, "tbLarges", "200");
@@ -424,10 +451,12 @@ namespace CYVADOR.Tests
                 {
                     if (f is SetFunction)
                     {
-                        Ui.Click(f, "btnSetPayment_Click");
-                        Ui.Click(f, "btnAutoReminder_Click");
-                        Ui.Click(f, "btnOK_Click");
-                        return true;
+                        return Later(f, () =>
+                        {
+                            Ui.Click(f, "btnSetPayment_Click");
+                            Ui.Click(f, "btnAutoReminder_Click");
+                            Ui.Click(f, "btnOK_Click");
+                        });
                     }
                     if (f is SetPayment)
                     {
@@ -483,9 +512,11 @@ namespace CYVADOR.Tests
                 {
                     if (f is SalesTools)
                     {
-                        Ui.Click(f, "btnMultiClockDiscount_Click");
-                        f.Close();
-                        return true;
+                        return Later(f, () =>
+                        {
+                            Ui.Click(f, "btnMultiClockDiscount_Click");
+                            f.Close();
+                        });
                     }
                     Ui.Set(f, "cbEnable", "true");
                     Ui.Set(f, "cbProject", "足疗");
@@ -548,10 +579,12 @@ namespace CYVADOR.Tests
                 {
                     Ui.Set(f, "cbRefereeBalance", "true");
                     Ui.Set(f, "tbRefereeBalance", "abc");
-                    Ui.Click(f, "btnOK_Click");
-                    Ui.Set(f, "tbRefereeBalance", "50");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnOK_Click");
+                        Ui.Set(f, "tbRefereeBalance", "50");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 });
                 boxes.AddRange(Ui.Run(() => Ui.Click(tools, "btnReferee_Click"), f =>
                 {
@@ -566,9 +599,11 @@ namespace CYVADOR.Tests
                     Ui.Set(f, "cbOperatorRecharge", "true");
                     Ui.Set(f, "tbOperatorRecharge", "10");
                     Ui.Set(f, "cbOperatorProject", "true");
-                    Ui.Click(f, "btnProjectCut_Click");
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
+                    return Later(f, () =>
+                    {
+                        Ui.Click(f, "btnProjectCut_Click");
+                        Ui.Click(f, "btnOK_Click");
+                    });
                 }));
                 Assert.DoesNotContain(boxes, b => b.StartsWith("未处理"));
                 Assert.Equal("50", LoadConfig.GetConfig(mysql, "RefereeBalance"));
