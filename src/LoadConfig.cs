@@ -132,7 +132,7 @@ namespace CYVADOR
         }
 
         /// <summary>
-        /// 技师列表：all为false时只取本店(及未设置分店)的技师，为true时取所有分店的技师
+        /// 技师列表：all为false时只取本店(及所有分店、未设置分店)的技师，为true时取所有分店的技师
         /// </summary>
         public static DataTable LoadOperator(MySqlHelper mysql, bool all = false)
         {
@@ -140,7 +140,7 @@ namespace CYVADOR
             {
                 return mysql.getData("select * from operator order by Id");
             }
-            return mysql.getData("select * from operator where location = @location or location = '' or location is null order by Id",
+            return mysql.getData("select * from operator where location = @location or location = '所有分店' or location = '' or location is null order by Id",
                 new MySqlParameter("@location", Settings.getSettingString("Location")));
         }
 

@@ -57,7 +57,7 @@ namespace CYVADOR
             this.laClock.Name = "laClock";
             this.laClock.Size = new System.Drawing.Size(80, 18);
             this.laClock.TabIndex = 2;
-            this.laClock.Text = "超过钟数";
+            this.laClock.Text = "钟数";
             // 
             // tbClock
             // 

@@ -134,7 +134,7 @@ namespace CYVADOR
         /// </summary>
         private void btnDownload_Click(object sender, EventArgs e)
         {
-            string strVer = "";
+            Version verRemote;
             string strURL = "";
             string strDesc = "";
             try
@@ -143,7 +143,7 @@ namespace CYVADOR
                 doc.XmlResolver = null;
                 doc.Load("http://www.vendor.example/software/update_pc.xml");
                 XmlElement root = doc.DocumentElement;
-                strVer = root.GetElementsByTagName("version").Item(0).InnerText;
+                verRemote = new Version(root.GetElementsByTagName("version").Item(0).InnerText);
                 strURL = root.GetElementsByTagName("url").Item(0).InnerText;
                 strDesc = root.GetElementsByTagName("desc").Item(0).InnerText;
             }
@@ -153,11 +153,12 @@ namespace CYVADOR
                 return;
             }
             Version verLocal = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            if (new Version(strVer) <= verLocal)
+            if (verRemote <= verLocal)
             {
                 MessageBox.Show("当前版本" + verLocal + "已经是最新版本。");
                 return;
             }
+            // 数据库升级在 关于->升级数据库 中完成，下载时不执行SQL
             DownloadNewVersion dlg = new DownloadNewVersion(strDesc, strURL, mysql, "");
             dlg.ShowDialog();
         }

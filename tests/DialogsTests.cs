@@ -247,6 +247,7 @@ namespace CYVADOR.Tests
         {
             TestDb.Exec("insert into record (memID, name, project, clock, price, pay, operator, cut, time) values ('1001', '张三', '足疗', 1, 50, '刷卡', '小李', 10, now() - interval 1 hour)");
             bool bOpen = false;
+            List<string> boxes;
             using (MySqlHelper mysql = new MySqlHelper())
             {
                 FindCustomer fc = new FindCustomer(mysql, LogIn(mysql, "总经理"), false);
@@ -254,16 +255,17 @@ namespace CYVADOR.Tests
                 fc.setAllRecord();
                 fc.btnFind_Click(null, EventArgs.Empty);
                 Ui.Field<ListBox>(fc, "lbRecord").SelectedIndex = 0;
-                Ui.Run(() => Ui.Click(fc, "btnModifyRecord_Click"), f =>
+                boxes = Ui.Run(() => Ui.Click(fc, "btnModifyRecord_Click"), f =>
                 {
                     Ui.Set(f, "tbPrice", "八十");
-                    Ui.Run(() => Ui.Click(f, "btnOK_Click"));
+                    Ui.Click(f, "btnOK_Click");
                     bOpen = f.DialogResult == DialogResult.None;
                     Ui.Click(f, "btnCancel_Click");
                     return true;
                 });
             }
             Assert.True(bOpen);
+            Assert.Equal("请输入正确的钟数、价格和提成。", boxes.Single());
             Assert.Equal(50f, Convert.ToSingle(TestDb.Scalar("select price from record")));
             Assert.Equal(100f, Convert.ToSingle(TestDb.Scalar("select balance from member where memID = '1001'")));
         }
@@ -294,15 +296,15 @@ namespace CYVADOR.Tests
         [Fact]
         public void CustomRangeComesFromInputFromTo()
         {
-            List<string> refused = null;
+            List<string> refused;
             using (MySqlHelper mysql = new MySqlHelper())
             {
                 FindCustomer fc = new FindCustomer(mysql, LogIn(mysql, "总经理"), false);
-                Ui.Run(() => Ui.Set(fc, "rbCustom", "true"), f =>
+                refused = Ui.Run(() => Ui.Set(fc, "rbCustom", "true"), f =>
                 {
                     Ui.Set(f, "tbFrom", "2020-02-01");
                     Ui.Set(f, "tbTo", "2020-01-01");
-                    refused = Ui.Run(() => Ui.Click(f, "btnOK_Click"));
+                    Ui.Click(f, "btnOK_Click");
                     Ui.Set(f, "tbFrom", "2020-01-02 03:04");
                     Ui.Set(f, "tbTo", "2020-02-01");
                     Ui.Click(f, "btnOK_Click");
@@ -449,6 +451,7 @@ namespace CYVADOR.Tests
                     Ui.Click(f, "btnOK_Click");
                     return true;
                 });
+                Console.WriteLine("DBG " + string.Join("|", boxes) + " item=" + Ui.Field<ComboBox>(sc, "cbItem").Text + " price=" + Ui.Field<TextBox>(sc, "tbPrice").Text + " op=" + Ui.Field<ComboBox>(sc, "cbOperator").Text + " rec=" + sc.getRecord().Count + " dr=" + sc.DialogResult);
                 Assert.Empty(boxes);
                 Assert.Equal(DialogResult.OK, sc.DialogResult);
                 Assert.Equal("微信", sc.getRecord()[0][6]);
@@ -481,7 +484,7 @@ namespace CYVADOR.Tests
         {
             // The code joins paths with a backslash; without MONO_IOMAP that is part of the file name.
             return Directory.GetFiles(Path.GetDirectoryName(dir), "*", SearchOption.AllDirectories)
-                .Select(s => s.Replace('\\', '/')).Where(s => s.StartsWith(dir + "/")).ToList();
+                .Where(s => s.Replace('\\', '/').StartsWith(dir + "/")).ToList();
         }
 
         // After an action the local edition copies cyvador.mdb into the backup folder, named after the action.

@@ -20,17 +20,12 @@ namespace CYVADOR.Tests
             return typeof(SettingDlg).Assembly.GetType("CYVADOR." + name);
         }
 
-        static MySqlHelper Db()
-        {
-            return new MySqlHelper();
-        }
-
         // Opens SettingDlg as Form1.btnSetting_Click does and clicks one of its buttons.
-        static List<string> Click(MySqlHelper mysql, string handler, Func<Form, bool> onDialog, out SettingDlg dlg, DialogResult boxAnswer = DialogResult.OK)
+        static List<string> Click(MySqlHelper mysql, string handler, Func<Form, bool> onDialog, out SettingDlg dlg)
         {
             SettingDlg s = new SettingDlg(mysql, null);
             dlg = s;
-            return Ui.Run(() => Ui.Click(s, handler), onDialog, boxAnswer);
+            return Ui.Run(() => Ui.Click(s, handler), onDialog);
         }
 
         static List<string> Click(MySqlHelper mysql, string handler, Func<Form, bool> onDialog)
@@ -73,7 +68,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void AddModifyDeleteProjectReachSwingCard()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SettingDlg s;
                 List<string> boxes = Click(mysql, "btnAddProject_Click", f =>
@@ -123,7 +118,7 @@ namespace CYVADOR.Tests
         {
             TestDb.Config("Payment", "是");
             TestDb.Config("PaymentType", "现金,微信,支付宝");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 Click(mysql, "btnAddProject_Click", f =>
                 {
@@ -167,7 +162,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void NewUserLogsInWithPermissionsSet()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 List<string> boxes = Click(mysql, "btnAddUser_Click", f =>
                 {
@@ -205,7 +200,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void ModifyUserRefusesAnotherUsersNameAndDeleteRemovesIt()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SettingDlg s = new SettingDlg(mysql, null);
                 ListBox lb = Ui.Field<ListBox>(s, "lbUser");
@@ -239,7 +234,7 @@ namespace CYVADOR.Tests
         public void NewOperatorIsOfferedToThePlanQueue()
         {
             Project("足疗", "88", "98");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 Login lg = new Login(mysql);
                 List<string> boxes = Ui.Run(() => Ui.Click(new SettingDlg(mysql, lg), "btnOperator_Click"), f =>
@@ -307,7 +302,7 @@ namespace CYVADOR.Tests
         {
             Project("足疗", "100", "100");
             TestDb.Exec("insert into operator (name, tel, cutrate, location, laddercut, price) values ('小王', '13800138000', '0,足疗,30,', '', '统一计算,0,30,20,35', '足疗,20;15')");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SwingCard card = Swing(mysql, false);
                 Ui.Set(card, "cbItem", "足疗");
@@ -328,7 +323,7 @@ namespace CYVADOR.Tests
         public void NewMemberTypeIsOfferedByAddMemberAndPricedBySwingCard()
         {
             Project("足疗", "88", "98");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SettingDlg s;
                 List<string> boxes = Click(mysql, "btnMemberType_Click", f =>
@@ -370,7 +365,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void SelectedBranchBecomesThisMachinesLocation()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SettingDlg s;
                 List<string> boxes = Click(mysql, "btnAddress_Click", f =>
@@ -415,7 +410,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void RechargeRuleIsLoadedForRecharge()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 List<string> boxes = Click(mysql, "btnRechargeRule_Click", f =>
                 {
@@ -444,7 +439,7 @@ namespace CYVADOR.Tests
         public void FunctionSettingsPaymentTypesAndReminder()
         {
             TestDb.Config("Payment", "是");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SettingDlg s;
                 List<string> boxes = Click(mysql, "btnFunction_Click", f =>
@@ -487,7 +482,7 @@ namespace CYVADOR.Tests
         {
             TestDb.Exec("insert into history (memID, time) values ('1', '2020-01-01'), ('1', now())");
             TestDb.Exec("insert into record (memID, time) values ('1', '2020-01-01')");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 ClearDB dlg = new ClearDB(mysql);
                 Ui.Set(dlg, "dtpTime", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
@@ -506,7 +501,7 @@ namespace CYVADOR.Tests
         public void MultiClockDiscountIsTakenOffTheTotal()
         {
             Project("足疗", "100", "100");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 List<string> boxes = Click(mysql, "btnSalesTools_Click", f =>
                 {
@@ -541,7 +536,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void NewMemberSalesIsAppliedToNewMembers()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SalesTools tools = new SalesTools(mysql);
                 List<string> boxes = Ui.Run(() => Ui.Click(tools, "btnNewMember_Click"), f =>
@@ -567,12 +562,12 @@ namespace CYVADOR.Tests
             }
         }
 
-        // 促销工具 → 老会员促销 and 推荐制度: the referral switches 办卡 and 充值 show, and the project referral cut.
+        // 促销工具 → 老会员促销 and 推荐制度: the referral settings 办卡/充值 read, and the project referral cut 刷卡 reads.
         [Fact]
-        public void ReferralSettingsShowInAddMemberAndRecharge()
+        public void ReferralSettingsAreStoredAsTheCheckoutsReadThem()
         {
             Project("足疗", "100", "100");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 SalesTools tools = new SalesTools(mysql);
                 List<string> boxes = Ui.Run(() => Ui.Click(tools, "btnOldMember_Click"), f =>
@@ -620,7 +615,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void DBSettingIsSavedForTheNextStart()
         {
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 List<string> boxes = Click(mysql, "btnDBSetting_Click", f =>
                 {
@@ -636,29 +631,33 @@ namespace CYVADOR.Tests
             }
         }
 
-        // 关于 shows the database version and the licence date it is given; 上钟计时 opens on the operator list.
+        // 关于 shows the database version it is given; 上钟计时 starts a timer for an operator in table timing.
         [Fact]
-        public void AboutAndTimingOpen()
+        public void AboutShowsDBVerAndTimingStartsATimer()
         {
             TestDb.Exec("insert into operator (name, tel, cutrate, location) values ('小王', '13800138000', '0', '')");
-            using (MySqlHelper mysql = Db())
+            using (MySqlHelper mysql = new MySqlHelper())
             {
                 string strAbout = null;
-                List<string> timing = null;
                 Click(mysql, "btnAbout_Click", f =>
                 {
                     strAbout = Ui.Field<TextBox>(f, "tbAbout").Text;
                     f.Close();
                     return true;
                 });
+                Assert.Contains("数据库版本：" + LoadConfig.GetConfig(mysql, "DBVer"), strAbout);
+
                 Click(mysql, "btnTiming_Click", f =>
                 {
-                    timing = Items(f, "cbOperator");
+                    Ui.Set(f, "cbOperator", "小王");
+                    Ui.Set(f, "tbMinutes", "45");
+                    Ui.Click(f, "btnStart_Click");
                     f.Close();
                     return true;
                 });
-                Assert.Contains("数据库版本：" + LoadConfig.GetConfig(mysql, "DBVer"), strAbout);
-                Assert.Equal(new List<string> { "小王" }, timing);
+                DataRow row = LoadConfig.LoadTiming(mysql).Rows[0];
+                Assert.Equal("小王", row["name"]);
+                Assert.Equal("45", row["minutes"].ToString());
             }
         }
     }

@@ -128,12 +128,17 @@ namespace CYVADOR.Tests
                         f.Close();
                         continue;
                     }
-                    if (onDialog == null || !onDialog(f))
+                    // Handled from the dialog's own loop, after this tick, so what it opens in turn is answered too.
+                    Form d = f;
+                    d.BeginInvoke((MethodInvoker)delegate
                     {
-                        texts.Add("未处理的对话框: " + f.GetType().Name);
-                        f.DialogResult = DialogResult.Cancel;
-                    }
-                    if (f.Visible && f.DialogResult != DialogResult.None) f.Close();
+                        if (onDialog == null || !onDialog(d))
+                        {
+                            texts.Add("未处理的对话框: " + d.GetType().Name);
+                            d.DialogResult = DialogResult.Cancel;
+                        }
+                        if (d.Visible && d.DialogResult != DialogResult.None) d.Close();
+                    });
                 }
             };
             timer.Start();
