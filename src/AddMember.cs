@@ -940,9 +940,9 @@ namespace CYVADOR
                     float n = float.Parse(tbBalance.Text);
                     string strValidity;
                     tbLargess.Text = getLargess(mysql, dtRules, n, out strValidity);
-                    // This overwrites any validity the staff typed, including the one set from the
-                    // member type in cbType_SelectedIndexChanged.
-                    tbValidity.Text = strValidity;
+                    // 有匹配的赠送规则时才用规则的有效期，否则保留会员类型的有效期
+                    if (strValidity != "")
+                        tbValidity.Text = strValidity;
                 }
                 catch (Exception)
                 {

@@ -77,15 +77,15 @@ namespace CYVADOR
 
                 if (birth >= dt1 && birth <= dt2)
                 {
-                    // The row is rewritten to the 2000 date before copying, so the "birthday asc"
-                    // sort below orders by month and day, not by birth year.
-                    row["birthday"] = birth.ToString();
-                    dtTarget.Rows.Add(row.ItemArray);
+                    // The copy gets the 2000 date, so the "birthday asc" sort below orders by
+                    // month and day, not by birth year.
+                    DataRow target = dtTarget.Rows.Add(row.ItemArray);
+                    target["birthday"] = birth.ToString();
 
                     /* 今日过生日的 */
                     if (birth == dt1)
                     {
-                        lsTelToday.Add(new TodayMember(row["name"].ToString(), row["tel"].ToString(), row["birthday"].ToString()));
+                        lsTelToday.Add(new TodayMember(row["name"].ToString(), row["tel"].ToString(), target["birthday"].ToString()));
                     }
                 }
             }

@@ -851,7 +851,7 @@ namespace CYVADOR
                 {
                     strRecordPrice = "0";
                 }
-                readdata = "update member t set t.balance = t.balance + '" + SqlEscape(strRecordPrice) + "',t.score = t.score - '" + SqlEscape(strRecordPrice) + "' / 10 where memID = '" + SqlEscape(strRecordmemID) + "'";
+                readdata = "update member t set t.balance = t.balance + '" + SqlEscape(strRecordPrice) + "',t.score = t.score - '" + SqlEscape(strRecordPrice) + "' / " + LoadConfig.GetConfig(mysql, "ScoreBase", false) + " where memID = '" + SqlEscape(strRecordmemID) + "'";
                 rs = mysql.executeSQL(readdata);
             }
             if (rs == 1)

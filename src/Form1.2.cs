@@ -255,7 +255,7 @@ namespace CYVADOR
             }
 
             //根据选择情况选定，只在非时间排序的情况下有效
-            if (strSortCols != "lasttime")
+            if (strSortCols.IndexOf("lasttime") < 0)
             {
                 if (lb.Items.Count > nSelectedIndex)
                 {

@@ -193,7 +193,7 @@ public partial class Form1 : Form
         Dictionary<string, string> replace = new Dictionary<string, string>();
         replace["#姓名#"] = ad.getName();
         replace["#性别#"] = ad.getSex();
-        replace["出生日期"] = ad.getBirthday();
+        replace["#出生日期#"] = ad.getBirthday();
         replace["#卡号#"] = ad.getID();
         replace["#余额#"] = ad.getAmount();
         replace["#次数#"] = ad.getTimes();
@@ -463,8 +463,8 @@ public partial class Form1 : Form
     {
         // Throws on a price that cannot be parsed, before the database is touched.
         float f1 = float.Parse(price);
-        //用小数计算余额
-        float fNewBalance = balance - f1;
+        //用小数计算余额，加上本月消费返还的余额
+        float fNewBalance = balance - f1 + getRemission(mysql, ID);
         if(bScoreCard)
         {        //积分卡不需要更新余额
             // A points card always has its balance written as 0, no matter what the price is.

@@ -367,18 +367,12 @@ namespace CYVADOR
 
         private bool ConfireInfo()
         {
-            if (!Settings.getSettingBool("ConfireMessage"))
-            {
-                return true;
-            }
             string s = this.getName() + "本次充值" + this.nAmount + "元";
             if (this.tbLargess.Visible)
             {
                 s = s + ",赠送" + this.nLargess+"元";
             }
             
-            // getMemberType is called here only, so a type change and its validity days are worked
-            // out only when the confirmation setting is on.
             string type = this.getMemberType();
             if (type != this.strMemberType)
             {
@@ -387,6 +381,10 @@ namespace CYVADOR
                 // from the bonus rule.
                 this.nValidityDays = this.getValidityDays(this.dtMemberType, type);
                 s = s + ",会员类型变更为" + type;
+            }
+            if (!Settings.getSettingBool("ConfireMessage"))
+            {
+                return true;
             }
 
             s += ",确认充值吗?";

@@ -1547,10 +1547,10 @@ namespace CYVADOR {
         }
 
         /// <summary>
-        /// Each call while in price-difference mode appends the tag again.
+        /// In price-difference mode the tag is appended once, however many lines ask for it.
         /// </summary>
         public string getRecordComment() {
-            if (bDifferential) {
+            if (bDifferential && !strRecordComment.EndsWith(":补差价消费")) {
                 strRecordComment += ":补差价消费";
             }
             return strRecordComment;
@@ -2248,9 +2248,11 @@ namespace CYVADOR {
             if (nUsedVoucherIindex >= 0) {
                 lsUsedVoucher.Add(strUsedVoucherId);
                 strUsedVoucher = Utility.AddIntStr(strUsedVoucher,strVoucher).ToString();
-                // Both removals use the same index so the combo and dtVoucher stay aligned.
-                cbVoucher.Items.RemoveAt(nUsedVoucherIindex);
+                // Both removals use the same index so the combo and dtVoucher stay aligned. The
+                // row goes first: removing the selected item may raise SelectedIndexChanged, which
+                // resets the index.
                 dtVoucher.Rows.RemoveAt(nUsedVoucherIindex);
+                cbVoucher.Items.RemoveAt(nUsedVoucherIindex);
                 nUsedVoucherIindex = -1;
                 tbPrice.Text = strLastPrice;
             }

@@ -26,6 +26,7 @@ namespace CYVADOR.Tests
                 + "('1003', '王五', '13800000003', 500, 0, '金卡', '总店', '2099-01-01')");
             Settings.setSettingString("Location", "总店");
             Settings.setSettingString("MemberListDisplay", "卡号,姓名,余额");
+            Settings.setSettingString("DisplayMemberType", "所有会员类型:");
             Settings.setSettingString("SortBy", "memID asc");
         }
 
@@ -65,9 +66,30 @@ namespace CYVADOR.Tests
             };
         }
 
+        // Ui.Run that closes a dialog whose handling threw (so the run cannot hang) and rethrows afterwards.
+        static List<string> Run(Action action, Func<Form, bool> onDialog, DialogResult boxAnswer = DialogResult.OK)
+        {
+            Exception error = null;
+            List<string> boxes = Ui.Run(action, f =>
+            {
+                try
+                {
+                    return onDialog(f);
+                }
+                catch (Exception e)
+                {
+                    error = error ?? e;
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                }
+            }, boxAnswer);
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+            return boxes;
+        }
+
         static List<string> Key(Form1 form, Keys key, Func<Form, bool> onDialog, DialogResult boxAnswer = DialogResult.OK)
         {
-            return Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(key)), onDialog, boxAnswer);
+            return Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(key)), onDialog, boxAnswer);
         }
 
         static List<string> Checkout(string keyword, params string[] lines)
@@ -86,6 +108,18 @@ namespace CYVADOR.Tests
                 if (!(f is InputUserPD)) return false;
                 Ui.Set(f, "tbPD", tries[n++]);
                 Ui.Click(f, "btnOK_Click");
+                return true;
+            };
+        }
+
+        // Records that 充值 opened and leaves it.
+        static Func<Form, bool> CancelRecharge(Action opened)
+        {
+            return f =>
+            {
+                if (!(f is Recharge)) return false;
+                opened();
+                f.DialogResult = DialogResult.Cancel;
                 return true;
             };
         }
@@ -121,7 +155,10 @@ namespace CYVADOR.Tests
         public void CardCheckoutChargesBalanceAndWritesRecord()
         {
             TestDb.Config("EnablePlan", "是");
-            List<string> boxes = Checkout("1001", "足疗", "小李", "2");
+            Form1 form = Open();
+            List<string> boxes = Key(form, Keys.F5, Swipe("1001", "足疗", "小李", "2"));
+            Assert.StartsWith("1001,\t张三,\t余额：304", (string)Ui.Field<ListBox>(form, "lbMember").Items[0]);
+            form.Dispose();
             Assert.Equal(new[] { "您已经启用排钟系统，请从排钟系统刷卡买单。如果您仍然需要从主界面刷卡买单，请点击【是】按钮。" }, boxes);
             DataRow m = TestDb.Query("select * from member where memID = '1001'").Rows[0];
             Assert.Equal(500f - 2 * 98, m["balance"]);
@@ -156,10 +193,17 @@ namespace CYVADOR.Tests
             TestDb.Exec("update member set password = '1234' where memID = '1002'");
             Form1 form = Open();
             Ui.Field<ListBox>(form, "lbMember").SelectedIndex = 1;
-            List<string> boxes = Ui.Run(() => Ui.Click(form, "刷卡ToolStripMenuItem_Click"),
-                Either(Password("1111", "1234"), Swipe(null, "推拿", "小李", "1")));
+            int prompts = 0;
+            List<string> boxes = Run(() => Ui.Click(form, "刷卡ToolStripMenuItem_Click"), Either(f =>
+            {
+                if (!(f is InputUserPD)) return false;
+                Ui.Set(f, "tbPD", prompts++ == 0 ? "1111" : "1234");
+                Ui.Click(f, "btnOK_Click");
+                return true;
+            }, Swipe(null, "推拿", "小李", "1")));
             form.Dispose();
             Assert.Empty(boxes);
+            Assert.Equal(2, prompts);
             Assert.Equal(500f - 120, Balance("1002"));
             Assert.Equal("推拿", Cell("select project from record where memID = '1002'"));
         }
@@ -206,19 +250,25 @@ namespace CYVADOR.Tests
             Assert.Equal(1500f, (float)(double)TestDb.Scalar("select sum(balance) from member"));
         }
 
-        // F12 (customer mode): the card number queues the charge; Ctrl+F12 (staff mode) 处理 checks it out by card and removes it.
+        // F12 (customer mode): the card number queues the price, while the queued charges leave enough balance;
+        // Ctrl+F12 (staff mode) 处理 checks the queued charge out by card and removes it.
         [Fact]
         public void QuickChargeQueuesThenStaffChargesTheCard()
         {
             Settings.setSettingString("QuickSWPrice", "98");
+            TestDb.Exec("update member set balance = 150 where memID = '1001'");
             Form1 form = Open();
             List<string> boxes = Key(form, Keys.F12, f =>
             {
                 if (f is InputUserPD) return Password("cyvador")(f);
                 if (!(f is QuickSW)) return false;
-                Ui.Set(f, "tbKeyword", "1001");
-                DateTime end = DateTime.Now.AddSeconds(20);
-                while (Ui.Field<Thread>(f, "thAutoOK") != null && DateTime.Now < end) Application.DoEvents();
+                for (int i = 0; i < 2; i++)
+                {
+                    Ui.Set(f, "tbKeyword", "1001");
+                    Thread th = Ui.Field<Thread>(f, "thAutoOK");
+                    while (th != null && th.IsAlive) Application.DoEvents();
+                    Application.DoEvents();
+                }
                 f.Close();
                 return true;
             });
@@ -227,7 +277,7 @@ namespace CYVADOR.Tests
             Assert.Equal(1, q.Rows.Count);
             Assert.Equal("1001", q.Rows[0]["memID"]);
             Assert.Equal("98", q.Rows[0]["price"]);
-            Assert.Equal(500f, Balance("1001"));
+            Assert.Equal(150f, Balance("1001"));
 
             boxes = Key(form, Keys.F12 | Keys.Control, f =>
             {
@@ -241,7 +291,7 @@ namespace CYVADOR.Tests
             form.Dispose();
             Assert.Empty(boxes);
             Assert.Equal("0", Cell("select count(*) from quicksw"));
-            Assert.Equal(500f - 98, Balance("1001"));
+            Assert.Equal(150f - 98, Balance("1001"));
             Assert.Equal("98", Cell("select price from record where memID = '1001'"));
         }
 
@@ -270,6 +320,26 @@ namespace CYVADOR.Tests
             Assert.Equal(50f + 100 - 98, Balance("1001"));
             Assert.Equal("100", Cell("select recharge from recharge where memID = '1001'"));
             Assert.Equal("1", Cell("select count(*) from record"));
+        }
+
+        // EnablePriceDifference, 【否】 to recharging: the shortfall is paid in cash as a recharge and the sale is marked 补差价.
+        [Fact]
+        public void PriceDifferencePaysTheShortfall()
+        {
+            TestDb.Config("EnablePriceDifference", "是");
+            TestDb.Exec("update member set balance = 50 where memID = '1001'");
+            Form1 form = Open();
+            List<string> boxes = Key(form, Keys.F5, Swipe("1001", "足疗", "小李", "1", "推拿", "小李", "1"), DialogResult.No);
+            form.Dispose();
+            Assert.Single(boxes);
+            Assert.Equal(0f, Balance("1001"));
+            DataRow rc = TestDb.Query("select * from recharge").Rows[0];
+            Assert.Equal(98f + 120 - 50, rc["recharge"]);
+            Assert.Equal("现金", rc["payment"]);
+            DataTable rec = TestDb.Query("select * from record order by Id");
+            Assert.Equal(2, rec.Rows.Count);
+            Assert.Equal(":补差价消费", rec.Rows[0]["comment"]);
+            Assert.Equal(":补差价消费", rec.Rows[1]["comment"]);
         }
 
         // MultiProject 否: the line is built at 确定, with the referee's commission for the project; after a top-up it is charged once.
@@ -332,6 +402,7 @@ namespace CYVADOR.Tests
         [Fact]
         public void CommissionsFollowProjectOperatorAndBell()
         {
+            TestDb.Exec("update member set balance = 1000 where memID = '1001'");
             Form1 form = Open();
             Key(form, Keys.F5, f =>
             {
@@ -357,7 +428,7 @@ namespace CYVADOR.Tests
             Assert.Equal(2 * 25f, rec.Rows[1]["cut"]);
             Assert.Equal("点钟", rec.Rows[2]["bell"]);
             Assert.Equal(98 * (10 + 5) / 100f, rec.Rows[2]["cut"]);
-            Assert.Equal(500f - 240 - 240 - 98, Balance("1001"));
+            Assert.Equal(1000f - 240 - 240 - 98, Balance("1001"));
         }
 
         // Debit lets the balance go down to minus DebitMax; a sale beyond that goes to 充值 and charges nothing.
@@ -371,7 +442,7 @@ namespace CYVADOR.Tests
             Assert.Equal(50f - 98, Balance("1001"));
             bool recharge = false;
             Form1 form = Open();
-            Key(form, Keys.F5, Either(f => recharge = f is Recharge, Swipe("1001", "推拿", "小李", "1")));
+            Key(form, Keys.F5, Either(CancelRecharge(() => recharge = true), Swipe("1001", "推拿", "小李", "1")));
             form.Dispose();
             Assert.True(recharge);
             Assert.Equal(50f - 98, Balance("1001"));
@@ -386,7 +457,7 @@ namespace CYVADOR.Tests
             TestDb.Exec("update member set validity = @p0 where memID = '1001'", DateTime.Now.AddDays(-1));
             bool recharge = false;
             Form1 form = Open();
-            List<string> boxes = Key(form, Keys.F5, Either(f => recharge = f is Recharge, Swipe("1001", "足疗", "小李", "1")));
+            List<string> boxes = Key(form, Keys.F5, Either(CancelRecharge(() => recharge = true), Swipe("1001", "足疗", "小李", "1")));
             Assert.True(recharge);
             Assert.Single(boxes);
             Assert.StartsWith("您的会员卡已经过期，无法完成本次消费。", boxes[0]);

@@ -445,13 +445,13 @@ namespace CYVADOR.Tests
             {
                 SwingCard sc = new SwingCard(mysql, LoadConfig.LoadMember(mysql), LoadConfig.LoadProject(mysql), LoadConfig.LoadOperator(mysql), LoadConfig.LoadMemberType(mysql), true);
                 sc.SetAskPaymentType(true);
+                Ui.Click(sc, "btnAddRecord_Click");
                 List<string> boxes = Ui.Run(() => Ui.Click(sc, "btnOK_Click"), f =>
                 {
                     Ui.Set(f, "cbType", "微信");
                     Ui.Click(f, "btnOK_Click");
                     return true;
                 });
-                Console.WriteLine("DBG " + string.Join("|", boxes) + " item=" + Ui.Field<ComboBox>(sc, "cbItem").Text + " price=" + Ui.Field<TextBox>(sc, "tbPrice").Text + " op=" + Ui.Field<ComboBox>(sc, "cbOperator").Text + " rec=" + sc.getRecord().Count + " dr=" + sc.DialogResult);
                 Assert.Empty(boxes);
                 Assert.Equal(DialogResult.OK, sc.DialogResult);
                 Assert.Equal("微信", sc.getRecord()[0][6]);
@@ -507,6 +507,8 @@ namespace CYVADOR.Tests
                 }
                 Assert.EndsWith("-刷卡操作：张三-cyvador.mdb", files.Single());
                 Assert.Equal("mdb", File.ReadAllText(files.Single()));
+                File.Delete(files.Single());
+                Directory.Delete(dir, true);
             }
             finally
             {
@@ -524,8 +526,10 @@ namespace CYVADOR.Tests
             Settings.setSettingString("BackupPath", dir);
             Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.F10)));
             form.Dispose();
-            string member = BackupFiles(dir).Single(s => s.EndsWith("-member.sql"));
-            Assert.Contains("李小龙", File.ReadAllText(member));
+            List<string> files = BackupFiles(dir);
+            Assert.Contains("李小龙", File.ReadAllText(files.Single(s => s.EndsWith("-member.sql"))));
+            files.ForEach(File.Delete);
+            Directory.Delete(dir, true);
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,10 +22,11 @@ namespace CYVADOR.Tests
             Settings.setSettingString("DisplayMemberType", "所有会员类型:");
             Settings.setSettingString("SortBy", "memID asc");
             TestDb.Exec("insert into location (name) values ('一店')");
-            TestDb.Exec("insert into membertype (name, rate, largress, price, cut, min, timescard, validity) values "
-                + "('普通卡', 1, '是', '', '', 0, '否', 0), ('银卡', 0.9, '是', '足疗,88,', '', 1000, '否', 90), ('积分卡', 1, '否', '', '', -1, '否', 0)");
+            TestDb.Exec("insert into membertype (name, rate, largress, price, min, timescard, standardproject, validity) values "
+                + "('普通卡', 1, '是', '', 0, '否', '', 0), ('银卡', 0.9, '是', '', 1000, '否', '', 90), ('积分卡', 1, '否', '', -1, '否', '', 0), "
+                + "('十次卡', 1, '否', '足疗,88,', 0, '是', '足疗', 0)");
             TestDb.Exec("insert into project (name, clock, price) values ('足疗', 1, '98')");
-            TestDb.Exec("insert into operator (name, location) values ('小李', '一店'), ('小王', '二店')");
+            TestDb.Exec("insert into operator (name, location) values ('小李', '一店')");
             TestDb.Exec("insert into member (memID, name, tel, balance, type, validity, validitydays) values "
                 + "('1001', '张三', '13800000001', 100, '普通卡', '9999-06-18 12:00:00', 0), ('1002', '李四', '13800000002', 0, '银卡', @p0, 90)",
                 DateTime.Now.AddDays(10));
@@ -36,7 +39,52 @@ namespace CYVADOR.Tests
 
         static List<string> Press(Form1 form, Keys key, Func<Form, bool> onDialog)
         {
-            return Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(key)), onDialog);
+            return Answer(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(key)), onDialog);
+        }
+
+        // Ui.Run, but a failed assertion inside a dialog cancels it and fails the test instead of leaving it open.
+        static List<string> Answer(Action action, Func<Form, bool> onDialog)
+        {
+            Exception error = null;
+            List<string> boxes = Ui.Run(action, f =>
+            {
+                try
+                {
+                    bool bHandled = onDialog(f);
+                    if (bHandled && f.DialogResult == DialogResult.None)
+                    {
+                        throw new Exception(f.GetType().Name + " 没有接受输入");
+                    }
+                    return bHandled;
+                }
+                catch (Exception e)
+                {
+                    error = error ?? e;
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                }
+            });
+            if (error != null) throw error;
+            return boxes;
+        }
+
+        // What the program says while job runs (the speech stand-in writes it to the console); waits for the report thread.
+        static string Spoken(Action job, string expected)
+        {
+            TextWriter console = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(sw));
+            Settings.setSettingBool("Speaker", true);
+            try
+            {
+                job();
+                for (int i = 0; i < 50 && !sw.ToString().Contains(expected); i++) Thread.Sleep(100);
+                return sw.ToString();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
         }
 
         static DataRow Row(string sql, params object[] args)
@@ -76,24 +124,28 @@ namespace CYVADOR.Tests
         {
             TestDb.Exec("insert into largess (recharge, largess, membertype, validitydays) values (500, 50, '', 30)");
             TestDb.Config("Validity", "是");
+            TestDb.Config("Payment", "是");
             Form1 form = OpenMainWindow();
-            List<string> boxes = Press(form, Keys.F7, f =>
+            List<string> boxes = null;
+            string spoken = Spoken(() => boxes = Press(form, Keys.F7, f =>
             {
                 Ui.Set(f, "tbID", "2001");
                 Ui.Set(f, "tbName", "赵六");
                 Ui.Set(f, "tbTel", "13700000001");
                 Ui.Set(f, "cbType", "银卡");
                 Ui.Set(f, "tbBalance", "600");
+                Ui.Set(f, "cbPayment", "微信");
                 Assert.Equal("50", Ui.Field<TextBox>(f, "tbLargess").Text);
                 Ui.Click(f, "btnOK_Click");
                 return true;
-            });
+            }), "开卡成功");
             Assert.Empty(boxes);
+            Assert.Contains("开卡成功， 会员类型：银卡,卡内余额650元。", spoken);
 
             DataRow m = Row("select * from member where memID = '2001'");
             Assert.Equal("赵六", m["name"]);
             Assert.Equal(650f, F(m, "balance"));
-            Assert.Equal("0.92", m["netrate"]);           // 600 paid of 650
+            Assert.Equal(0.92f, float.Parse(m["netrate"].ToString()));      // 600 paid of 650, two decimals
             Assert.Equal("银卡", m["type"]);
             Assert.Equal("一店", m["location"]);
             Assert.Equal(30, Convert.ToInt32(m["validitydays"]));
@@ -106,6 +158,7 @@ namespace CYVADOR.Tests
             Assert.Equal(650f, F(r, "after"));
             Assert.Equal("总经理", r["user"]);
             Assert.Equal("一店", r["location"]);
+            Assert.Equal("微信", r["payment"]);
 
             DataRow h = Row("select * from history where memID = '2001'");
             Assert.Equal(650f, F(h, "amount"));
@@ -167,8 +220,11 @@ namespace CYVADOR.Tests
             Settings.setSettingBool("PrintNote", true);
             Settings.setSettingInt("PrintNoteNum", 1);
             Form1 form = OpenMainWindow();
-            List<string> boxes = Press(form, Keys.F8, TopUp("1001", "500", "小李"));
+            List<string> boxes = null;
+            string spoken = Spoken(() => boxes = Press(form, Keys.F8, TopUp("1001", "500", "小李")), "当前余额");
             Assert.Empty(boxes);
+            Assert.Contains("会员张三充值500元，赠送50元，当前余额650元。", spoken);
+            Assert.Contains("打印出错", spoken);           // no printer here: the receipt fails and says so
 
             DataRow m = Row("select * from member where memID = '1001'");
             Assert.Equal(650f, F(m, "balance"));
@@ -199,7 +255,7 @@ namespace CYVADOR.Tests
             TestDb.Config("ValidityNow", validityNow);
             Form1 form = OpenMainWindow();
             Ui.Field<ListBox>(form, "lbMember").SelectedIndex = 1;
-            List<string> boxes = Ui.Run(() => Ui.Click(form, "充值ToolStripMenuItem_Click"), TopUp(null, "200"));
+            List<string> boxes = Answer(() => Ui.Click(form, "充值ToolStripMenuItem_Click"), TopUp(null, "200"));
             form.Dispose();
             Assert.Empty(boxes);
             Assert.Equal(200f, F(Row("select * from member where memID = '1002'"), "balance"));
@@ -229,6 +285,41 @@ namespace CYVADOR.Tests
             Assert.Equal(DateTime.Today.AddDays(90), Validity("1001").Date);
         }
 
+        // A times card (十次卡, standard project 足疗 at 88 in its price list): 10 visits open it at 880,
+        // 5 more are topped up at the card's own 880 / 10 per visit.
+        [Fact]
+        public void TimesCardBuysVisitsAtTheStandardPrice()
+        {
+            Form1 form = OpenMainWindow();
+            Press(form, Keys.F7, f =>
+            {
+                Ui.Set(f, "tbID", "2001");
+                Ui.Set(f, "tbName", "赵六");
+                Ui.Set(f, "cbType", "十次卡");
+                Ui.Set(f, "tbTimes", "10");
+                Ui.Click(f, "btnOK_Click");
+                return true;
+            });
+            DataRow m = Row("select * from member where memID = '2001'");
+            Assert.Equal(880f, F(m, "balance"));
+            Assert.Equal(10f, F(m, "times"));
+
+            Press(form, Keys.F8, f =>
+            {
+                Ui.Set(f, "tbKeyword", "2001");
+                Ui.Set(f, "tbTimes", "5");
+                Ui.Click(f, "button1_Click");
+                return true;
+            });
+            form.Dispose();
+            m = Row("select * from member where memID = '2001'");
+            Assert.Equal(1320f, F(m, "balance"));
+            Assert.Equal(15f, F(m, "times"));
+            DataTable r = TestDb.Query("select recharge, times from recharge where memID = '2001' order by Id");
+            Assert.Equal(440f, Convert.ToSingle(r.Rows[1]["recharge"]));
+            Assert.Equal("5", r.Rows[1]["times"]);
+        }
+
         // Proportional bonus (LargressConvert): above the top rule and below the lowest one the bonus scales with
         // the amount; a type without bonus (largress 否) gets none.
         [Fact]
@@ -237,18 +328,23 @@ namespace CYVADOR.Tests
             TestDb.Exec("insert into largess (recharge, largess, membertype, validitydays) values (1000, 200, '', 0), (500, 80, '', 0)");
             TestDb.Exec("update member set type = '积分卡' where memID = '1002'");
             TestDb.Config("LargressConvert", "是");
+            List<string> bonus = new List<string>();
             using (MySqlHelper mysql = new MySqlHelper())
             {
                 Recharge re = new Recharge(mysql, LoadConfig.LoadMember(mysql));
-                Ui.Set(re, "tbKeyword", "1001");
-                Ui.Set(re, "tbAmount", "1500");
-                Assert.Equal("300", Ui.Field<TextBox>(re, "tbLargess").Text);    // 1500 / 1000 × 200
-                Ui.Set(re, "tbAmount", "250");
-                Assert.Equal("40", Ui.Field<TextBox>(re, "tbLargess").Text);     // 250 / 500 × 80
-                Ui.Set(re, "tbKeyword", "1002");
-                Ui.Set(re, "tbAmount", "1500");
-                Assert.Equal("0", Ui.Field<TextBox>(re, "tbLargess").Text);
+                Answer(() => re.ShowDialog(), f =>
+                {
+                    foreach (string s in new[] { "1001:1500", "1001:250", "1002:1500" })
+                    {
+                        Ui.Set(f, "tbKeyword", s.Split(':')[0]);
+                        Ui.Set(f, "tbAmount", s.Split(':')[1]);
+                        bonus.Add(Ui.Field<TextBox>(f, "tbLargess").Text);
+                    }
+                    f.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
             }
+            Assert.Equal(new List<string> { "300", "40", "0" }, bonus);    // 1500 / 1000 × 200, 250 / 500 × 80
         }
     }
 }

@@ -193,8 +193,12 @@ namespace CYVADOR.Tests
                 Ui.Set(f, "tbName", "赵六");
                 Ui.Set(f, "cbOperator", "张三");
                 Ui.Set(f, "dtpTime", DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm"));
-                Ui.Click(f, "btnOK_Click");
-                if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
+                // The refusal box opens inside the dialog, so the click runs from the dialog's own loop.
+                f.BeginInvoke(new Action(() =>
+                {
+                    Ui.Click(f, "btnOK_Click");
+                    if (f.DialogResult == DialogResult.None) f.DialogResult = DialogResult.Cancel;
+                }));
                 return true;
             });
             Assert.Contains(boxes, b => b.StartsWith("张三正在上钟"));

@@ -108,7 +108,9 @@ namespace CYVADOR.Tests
         public static List<string> Run(Action action, Func<Form, bool> onDialog = null, DialogResult boxAnswer = DialogResult.OK)
         {
             List<string> texts = new List<string>();
+            // Dialogs already open belong to an outer Run.
             HashSet<Form> seen = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) seen.Add(f);
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
