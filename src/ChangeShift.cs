@@ -167,7 +167,7 @@ namespace CYVADOR
             strLastShiftLeft = "0";
             if (drLashShift != null)
             {
-                strFrom = drLashShift["timeto"].ToString();
+                strFrom = Convert.ToDateTime(drLashShift["timeto"]).ToString("yyyy-MM-dd HH:mm:ss");
                 strLastShiftLeft = drLashShift["left"].ToString();
             }
             strTo = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");

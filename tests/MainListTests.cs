@@ -44,8 +44,6 @@ namespace CYVADOR.Tests
             Settings.setSettingBool("DisplayMemberList", true);
             TestDb.Exec("insert into location (name) values ('一店'), ('二店')");
             TestDb.Exec("insert into membertype (name, rate, largress, price, cut) values ('普通卡', 100, '否', '足疗,98,', ''), ('金卡', 80, '否', '足疗,78,', '')");
-            TestDb.Exec("insert into project (name, clock, minutes, cuttype, price, cut, cashprice) values ('足疗', 1, '60', '固定', '98', 10, '98')");
-            TestDb.Exec("insert into operator (name, location) values ('小李', '一店')");
             TestDb.Exec("insert into member (memID, name, tel, balance, score, type, location, time, lasttime) values "
                 + "('1001', '张三', '13800000001', 300, 10, '普通卡', '一店', '2020-01-01', '2026-03-01'), "
                 + "('1002', '李小龙', '13800000002', 100, 30, '金卡', '二店', '2022-01-01', '2026-01-01'), "
@@ -125,6 +123,7 @@ namespace CYVADOR.Tests
             return Directory.GetFiles(Path.GetDirectoryName(bk), "*", SearchOption.AllDirectories).ToList();
         }
 
+        // F1 reads the members again and keeps the place in the list; F4 goes to the first member.
         [Fact]
         public void F1ReloadsKeepingTheSelectionAndF4GoesToTheTop()
         {
@@ -143,6 +142,7 @@ namespace CYVADOR.Tests
             Assert.Equal(0, lb.TopIndex);
             form.Dispose();
         }
+
         // 排序: each of the 12 items sorts by its own column; the rule is kept in cyvador.setting.
         [Fact]
         public void SortItemsOrderTheListByTheirColumn()
@@ -435,7 +435,7 @@ namespace CYVADOR.Tests
             TestDb.Config("WeChat", "是");
             TestDb.Config("OnlineAppointment", "是");
             TestDb.Exec("insert into message (memID, openid, name, content, time, beread) values "
-                + "('1002', 'oLi', '李小龙', '明天几点开门？', '2026-12-13 09:05:00', '否'), ('1003', 'oWang', '王五', '在吗', now(), '否'), ('1001', 'oZhang', '张三', '好的', now(), '是')");
+                + "('1002', 'oLi', '李小龙', '明天几点开门？', '2026-12-13 09:05:00', '否'), ('1003', 'oWang', '王五', '在吗', '2026-12-13 10:00:00', '否'), ('1001', 'oZhang', '张三', '好的', now(), '是')");
             TestDb.Exec("insert into appointment (memID, name, operator, project, time, beread) values ('1001', '张三', '小李', '足疗', now() + interval 1 hour, '否')");
             Form1 form = Open();
             System.Threading.Timer tmr = Ui.Field<System.Threading.Timer>(form, "wechattmr");
@@ -445,7 +445,6 @@ namespace CYVADOR.Tests
                 string title = form.Text;
                 tmr.Change(0, Timeout.Infinite);
                 Pump(() => form.Text.Contains("微信"));
-                if (!form.Text.Contains("微信")) Console.WriteLine("PROBE msgs=" + TestDb.Scalar("select count(*) from message where beread = '否'") + " title=" + form.Text + " strTitle=" + Ui.Field<string>(form, "strTitle"));
                 Assert.Equal("您有2条未读的微信消息，请注意查看。", form.Text);
 
                 List<string> listed = null;
@@ -457,7 +456,7 @@ namespace CYVADOR.Tests
                 }));
                 Pump(() => form.Text == title);
                 Assert.Equal(title, form.Text);
-                Assert.Equal(new List<string> { "李小龙 说：明天几点开门？ 12月13日09点05分", "王五 说：在吗 " + DateTime.Now.ToString("M月d日") }, listed.Select((s, i) => i == 0 ? s : s.Substring(0, s.LastIndexOf('日') + 1)).ToList());
+                Assert.Equal(new List<string> { "李小龙 说：明天几点开门？ 12月13日09点05分", "王五 说：在吗 12月13日10点00分" }, listed);
                 Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from message where beread = '否'")));
                 Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("select count(*) from appointment where beread = '否'")));
 
@@ -469,6 +468,62 @@ namespace CYVADOR.Tests
                 tmr.Dispose();
                 form.Dispose();
             }
+        }
+
+        // backuptmr (started by Init, every AutoBackupTimeSpan minutes) writes all members and the record
+        // and recharge rows of the last two days to BackupPath, tagged 自动备份.
+        [Fact]
+        public void AutoBackupWritesMembersAndTheLastTwoDays()
+        {
+            string bk = BackupDir();
+            Settings.setSettingString("BackupPath", bk);
+            Settings.setSettingInt("AutoBackupTimeSpan", 30);
+            TestDb.Exec("insert into record (memID, name, project, price, time) values ('1001', '张三', '足疗', 98, now() - interval 1 day), ('1003', '王五', '足疗', 98, now() - interval 3 day)");
+            TestDb.Exec("insert into recharge (memID, name, recharge, time) values ('1002', '李小龙', 200, now()), ('1003', '王五', 500, now() - interval 5 day)");
+            Form1 form = Open();
+            using (MySqlHelper mysql = new MySqlHelper())
+            {
+                Ui.Call(form, "Init", mysql, Ui.Field<Login>(form, "lg"));
+            }
+            System.Threading.Timer tmr = Ui.Field<System.Threading.Timer>(form, "backuptmr");
+            tmr.Change(0, Timeout.Infinite);
+            List<string> files = null;
+            Stopwatch sw = Stopwatch.StartNew();
+            while (((files = BackupFiles(bk)).Count < 3 || files.Any(f => new FileInfo(f).Length <= 3)) && sw.ElapsedMilliseconds < 10000)
+            {
+                Thread.Sleep(100);
+            }
+            tmr.Dispose();
+            form.Dispose();
+            Func<string, string[]> lines = tag => File.ReadAllLines(files.Single(f => f.EndsWith("-自动备份-" + tag + ".sql"))).Where(l => l != "").ToArray();
+            Assert.Equal(3, lines("member").Length);
+            Assert.Contains(",1001,张三,", lines("record").Single());
+            Assert.Contains(",1002,李小龙,", lines("recharge").Single());
+            Directory.Delete(Path.GetDirectoryName(bk), true);
+        }
+
+        // Esc: the exit backs up and keeps the window's size and place before it asks; No stays, Yes closes.
+        [Fact]
+        public void ExitBacksUpKeepsTheSizeAndAsks()
+        {
+            string bk = BackupDir();
+            Settings.setSettingString("BackupPath", bk);
+            Form1 form = Open();
+            form.Show();
+            form.Bounds = new System.Drawing.Rectangle(30, 40, 900, 640);
+            Assert.Equal(new[] { "您真的要退出刷卡系统吗？" }, Key(form, Keys.Escape, null, DialogResult.No));
+            Assert.True(form.Visible);
+            string setting = File.ReadAllText("cyvador.setting");
+            Assert.Contains("FormWidth=900\n", setting);
+            Assert.Contains("FormHeight=640\n", setting);
+            Assert.Contains("FormStartPositionX=30\n", setting);
+            Assert.Contains("FormStartPositionY=40\n", setting);
+            Assert.Equal(3, BackupFiles(bk).Count(f => f.Contains("-退出系统-")));
+
+            Assert.Single(Key(form, Keys.Escape));
+            Assert.False(form.Visible);
+            form.Dispose();
+            Directory.Delete(Path.GetDirectoryName(bk), true);
         }
     }
 }

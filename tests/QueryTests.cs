@@ -36,15 +36,21 @@ namespace CYVADOR.Tests
             return (Form1)typeof(StartTests).GetMethod("OpenMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
-        // F9 in the main window opens 查询; step handles each dialog as it opens, and a dialog it leaves open is closed after it.
-        static List<string> Query(Form1 form, Func<Form, bool> step, DialogResult boxAnswer = DialogResult.OK)
+        // Presses a hotkey in the main window; step handles each dialog as it opens, and a dialog it leaves open is closed after it.
+        static List<string> Press(Form1 form, Keys keys, Func<Form, bool> step)
         {
-            return Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.F9)), f =>
+            return Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(keys)), f =>
             {
                 bool bHandled = step(f);
                 if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
                 return bHandled;
-            }, boxAnswer);
+            });
+        }
+
+        // F9 opens the query hub 查询.
+        static List<string> Query(Form1 form, Func<Form, bool> step)
+        {
+            return Press(form, Keys.F9, step);
         }
 
         static List<string> Items(Form f, string name)
@@ -117,6 +123,74 @@ namespace CYVADOR.Tests
             Assert.Equal("小李,共1个钟，提成10元，排钟1次，钟数：1,其中足疗,1个钟，", yesterday[0]);
         }
    
+        // 对钟 → 上月 → 查看明细 goes day by day; Enter on a day lists its rows.
+        [Fact]
+        public void LastMonthCheckWorkGoesDayByDay()
+        {
+            Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "date_format(now() - interval 1 month, '%Y-%m-15 12:00:00')");
+            Record("1001", "张三", "足疗", 2, 196, "刷卡", "小李", 20, "点钟", "date_format(now() - interval 1 month, '%Y-%m-16 12:00:00')");
+            Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "now()");
+            Form1 form = OpenMainWindow();
+            List<string> result = null, days = null, rows = null;
+            List<string> boxes = Query(form, f =>
+            {
+                if (f is FindRecord) Ui.Click(f, "button3_Click");
+                else if (f is CheckWork) Ui.Click(f, "btnLastMonth_Click");
+                else if (f is WorkResult)
+                {
+                    result = Items(f, "lbResult");
+                    Select(f, "lbResult", "小李");
+                    Ui.Click(f, "btnDetail_Click");
+                }
+                else if (f is WorkDetail && days == null)
+                {
+                    days = Items(f, "lbDetail");
+                    Ui.Field<ListBox>(f, "lbDetail").SelectedIndex = 1;
+                    Ui.Call(f, "WorkDetail_KeyDown", f, new KeyEventArgs(Keys.Return));
+                }
+                else if (f is WorkDetail) rows = Items(f, "lbDetail");
+                else return false;
+                return true;
+            });
+            form.Dispose();
+            Assert.Empty(boxes);
+            Assert.StartsWith("小李,共3个钟，提成30元，", result[0]);
+            string month = DateTime.Now.AddMonths(-1).ToString("MM");
+            Assert.Equal(new List<string> { month + "月15日，钟数:1,提成:10元", month + "月16日，钟数:2,提成:20元" }, days);
+            Assert.StartsWith("张三,足疗,2,提成:20元，时间：", rows.Single());
+        }
+
+        // Each query button asks for its own right: a user without 对钟 is refused it but still has 会员记录查询.
+        [Fact]
+        public void QueryButtonsAskForTheirRight()
+        {
+            TestDb.Exec("update pass set enable = '查询会员记录;' where name = '店长'");
+            Form1 form = OpenMainWindow();
+            using (MySqlHelper mysql = new MySqlHelper())
+            {
+                Login lg = new Login(mysql);
+                lg.Init();
+                Ui.Set(lg, "cbName", "店长");
+                Ui.Set(lg, "tbPD", "cyvador");
+                Ui.Run(() => Ui.Click(lg, "btnOK_Click"));
+                Ui.SetField(form, "lg", lg);
+            }
+            List<string> opened = new List<string>();
+            List<string> boxes = Query(form, f =>
+            {
+                opened.Add(f.GetType().Name);
+                if (f is FindRecord)
+                {
+                    Ui.Click(f, "button3_Click");
+                    Ui.Click(f, "btnConsume_Click");
+                }
+                return true;
+            });
+            form.Dispose();
+            Assert.Equal(new List<string> { "当前用户没有使用此功能的权限，请联系总经理修改。" }, boxes);
+            Assert.Equal(new List<string> { "FindRecord", "FindCustomer" }, opened);
+        }
+
         // 会员记录查询 finds the member by phone; 查询消费记录/充值记录/余额变动记录 list today's rows, 统计 sums them per project.
         [Fact]
         public void MemberRecordsAreFoundAndTotalled()
@@ -166,7 +240,7 @@ namespace CYVADOR.Tests
             TestDb.Config("ScoreBase", "1");
             TestDb.Config("BalanceTimes", "是");
             Form1 form = OpenMainWindow();
-            List<string> boxes = Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.F5)), f =>
+            List<string> boxes = Press(form, Keys.F5, f =>
             {
                 if (!(f is SwingCard)) return false;
                 Ui.Set(f, "tbKeyword", "1002");
@@ -174,7 +248,6 @@ namespace CYVADOR.Tests
                 Ui.Set(f, "cbOperator", "小李");
                 Ui.Click(f, "btnAddRecord_Click");
                 Ui.Click(f, "btnOK_Click");
-                if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
                 return true;
             });
             Assert.Equal(new List<string> { "您已经启用排钟系统，请从排钟系统刷卡买单。如果您仍然需要从主界面刷卡买单，请点击【是】按钮。" }, boxes);
@@ -183,6 +256,7 @@ namespace CYVADOR.Tests
             Assert.Equal(100, Convert.ToInt32(m["score"]));
             Assert.Equal(4f, Convert.ToSingle(m["times"]));
 
+            List<string> after = null;
             boxes = Query(form, f =>
             {
                 if (f is FindRecord) Ui.Click(f, "btnConsume_Click");
@@ -192,13 +266,14 @@ namespace CYVADOR.Tests
                     Ui.Click(f, "btnFind_Click");
                     Ui.Field<ListBox>(f, "lbRecord").SelectedIndex = 0;
                     Ui.Click(f, "btnRevokeRecord_Click");
-                    Assert.Empty(Items(f, "lbRecord"));
+                    after = Items(f, "lbRecord");
                 }
                 else return false;
                 return true;
             });
             form.Dispose();
             Assert.Equal(new List<string> { "你真的要撤销此记录吗？" }, boxes);
+            Assert.Empty(after);
             m = TestDb.Query("select * from member where memID = '1002'").Rows[0];
             Assert.Equal(500f, Convert.ToSingle(m["balance"]));
             Assert.Equal(0, Convert.ToInt32(m["score"]));
@@ -217,7 +292,7 @@ namespace CYVADOR.Tests
         {
             TestDb.Exec("insert into largess (recharge, largess, membertype, validitydays) values (200, 50, '', 0)");
             Form1 form = OpenMainWindow();
-            List<string> boxes = Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.F8)), f =>
+            List<string> boxes = Press(form, Keys.F8, f =>
             {
                 if (!(f is Recharge)) return false;
                 Ui.Set(f, "tbKeyword", "1001");
@@ -228,6 +303,7 @@ namespace CYVADOR.Tests
             Assert.Empty(boxes);
             Assert.Equal(750f, Convert.ToSingle(TestDb.Scalar("select balance from member where memID = '1001'")));
 
+            List<string> after = null;
             boxes = Query(form, f =>
             {
                 if (f is FindRecord) Ui.Click(f, "btnConsume_Click");
@@ -237,13 +313,14 @@ namespace CYVADOR.Tests
                     Ui.Click(f, "btnRecharge_Click");
                     Ui.Field<ListBox>(f, "lbRecord").SelectedIndex = 0;
                     Ui.Click(f, "btnRevokeRecord_Click");
-                    Assert.Empty(Items(f, "lbRecord"));
+                    after = Items(f, "lbRecord");
                 }
                 else return false;
                 return true;
             });
             form.Dispose();
             Assert.Equal(new List<string> { "你真的要撤销此记录吗？" }, boxes);
+            Assert.Empty(after);
             Assert.Equal(500f, Convert.ToSingle(TestDb.Scalar("select balance from member where memID = '1001'")));
             Assert.Equal(0L, Convert.ToInt64(TestDb.Scalar("select count(*) from recharge")));
         }
@@ -444,7 +521,7 @@ namespace CYVADOR.Tests
         {
             TestDb.Exec("update member set score = 120 where memID = '1001'");
             Form1 form = OpenMainWindow();
-            List<string> refused = null, found = null, after = null;
+            List<string> found = null, after = null;
             List<string> boxes = Query(form, f =>
             {
                 if (f is FindRecord) Ui.Click(f, "btnScore_Click");
@@ -471,7 +548,7 @@ namespace CYVADOR.Tests
                 else if (f is ChangeScore)
                 {
                     Ui.Set(f, "cbProject", "推拿");
-                    refused = Ui.Run(() => Ui.Click(f, "btnOK_Click"));
+                    Ui.Click(f, "btnOK_Click");
                     Ui.Set(f, "cbProject", "足疗");
                     Ui.Click(f, "btnOK_Click");
                 }
@@ -479,8 +556,7 @@ namespace CYVADOR.Tests
                 return true;
             });
             form.Dispose();
-            Assert.Equal(new List<string> { "会员张三成功将50积分兑换为足疗。" }, boxes);
-            Assert.Equal(new List<string> { "兑换需要的积分超过了会员的积分总数。" }, refused);
+            Assert.Equal(new List<string> { "兑换需要的积分超过了会员的积分总数。", "会员张三成功将50积分兑换为足疗。" }, boxes);
             Assert.Equal("50,足疗,300,推拿", TestDb.Scalar("select content from config where name = 'ScoreRule'"));
             Assert.Equal("会员 张三 的可用积分是：120", found[0]);
             Assert.Equal("会员 张三 的可用积分是：70", after[0]);
@@ -504,7 +580,7 @@ namespace CYVADOR.Tests
             TestDb.Exec("insert into account (type, amount, time, location) values ('收入', 30, now(), '一店'), ('支出', 20, now(), '一店'), ('收入', 1000, now(), '二店')");
             Form1 form = OpenMainWindow();
             string left = null;
-            List<string> boxes = Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.X)), f =>
+            List<string> boxes = Press(form, Keys.Control | Keys.X, f =>
             {
                 left = Ui.Field<TextBox>(f, "tbCashLeft").Text;
                 Ui.Set(f, "tbDrawOut", "100");
