@@ -16,8 +16,9 @@ namespace CYVADOR.Tests
     // The test database cyvador_test on the local MariaDB, built from the program's own schema.
     public static class TestDb
     {
-        public const string Name = "cyvador_test";
-        const string ConnStr = "server=127.0.0.1;database=" + Name + ";uid=cyvador;pwd=cyvador;charset=utf8mb4;SslMode=None;AllowUserVariables=true";
+        // CYVADOR_TEST_DB names another database for a run beside this one.
+        public static readonly string Name = Environment.GetEnvironmentVariable("CYVADOR_TEST_DB") ?? "cyvador_test";
+        static readonly string ConnStr = "server=127.0.0.1;database=" + Name + ";uid=cyvador;pwd=cyvador;charset=utf8mb4;SslMode=None;AllowUserVariables=true";
 
         static TestDb()
         {
