@@ -66,12 +66,15 @@ namespace CYVADOR.Tests
             };
         }
 
-        // Ui.Run that closes a dialog whose handling threw (so the run cannot hang) and rethrows afterwards.
+        // Ui.Run that closes a dialog whose handling threw (so the run cannot hang) and rethrows afterwards;
+        // the dialogs are disposed here, as the program leaves them to the finalizer.
         static List<string> Run(Action action, Func<Form, bool> onDialog, DialogResult boxAnswer = DialogResult.OK)
         {
             Exception error = null;
+            List<Form> dialogs = new List<Form>();
             List<string> boxes = Ui.Run(action, f =>
             {
+                dialogs.Add(f);
                 try
                 {
                     return onDialog(f);
@@ -83,6 +86,7 @@ namespace CYVADOR.Tests
                     return true;
                 }
             }, boxAnswer);
+            dialogs.ForEach(f => f.Dispose());
             if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             return boxes;
         }
@@ -100,13 +104,12 @@ namespace CYVADOR.Tests
             return boxes;
         }
 
-        static Func<Form, bool> Password(params string[] tries)
+        static Func<Form, bool> Password(string pd)
         {
-            int n = 0;
             return f =>
             {
                 if (!(f is InputUserPD)) return false;
-                Ui.Set(f, "tbPD", tries[n++]);
+                Ui.Set(f, "tbPD", pd);
                 Ui.Click(f, "btnOK_Click");
                 return true;
             };
@@ -512,6 +515,7 @@ namespace CYVADOR.Tests
             TestDb.Config("TailNumber", "是");
             TestDb.Config("Remission", "是");
             TestDb.Config("RemissionAmount", "10,8,5");
+            TestDb.Config("TimeOffset", "0");
             Checkout("0001", "足疗", "小李", "1");
             Assert.Equal(500f - 98 + 10, Balance("1001"));
             Checkout("0001", "足疗", "小李", "1");

@@ -503,7 +503,8 @@ namespace CYVADOR.Tests
                 for (int i = 0; i < 50 && (files == null || files.Count == 0); i++)
                 {
                     Thread.Sleep(200);
-                    files = BackupFiles(dir);
+                    // Backups that other tests' timers and actions start meanwhile are not this one's.
+                    files = BackupFiles(dir).Where(f => f.Contains("刷卡操作")).ToList();
                 }
                 Assert.EndsWith("-刷卡操作：张三-cyvador.mdb", files.Single());
                 Assert.Equal("mdb", File.ReadAllText(files.Single()));

@@ -37,14 +37,19 @@ namespace CYVADOR.Tests
         }
 
         // Presses a hotkey in the main window; step handles each dialog as it opens, and a dialog it leaves open is closed after it.
+        // The dialogs are disposed at the end: Mono's finalizer of an undisposed dialog fails once GDI+ is shut down.
         static List<string> Press(Form1 form, Keys keys, Func<Form, bool> step)
         {
-            return Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(keys)), f =>
+            List<Form> dialogs = new List<Form>();
+            List<string> boxes = Ui.Run(() => Ui.Call(form, "Form1_KeyDown", form, new KeyEventArgs(keys)), f =>
             {
+                dialogs.Add(f);
                 bool bHandled = step(f);
                 if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
                 return bHandled;
             });
+            dialogs.ForEach(f => f.Dispose());
+            return boxes;
         }
 
         // F9 opens the query hub 查询.
