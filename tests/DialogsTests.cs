@@ -498,15 +498,15 @@ namespace CYVADOR.Tests
             Settings.setSettingBool("LocalDB", true);
             try
             {
-                Form1.ActionBackup(null, "刷卡操作：张三");
+                Form1.ActionBackup(null, "刷卡操作：备份测试");
                 List<string> files = null;
                 for (int i = 0; i < 50 && (files == null || files.Count == 0); i++)
                 {
                     Thread.Sleep(200);
                     // Backups that other tests' timers and actions start meanwhile are not this one's.
-                    files = BackupFiles(dir).Where(f => f.Contains("刷卡操作")).ToList();
+                    files = BackupFiles(dir).Where(f => f.Contains("备份测试")).ToList();
                 }
-                Assert.EndsWith("-刷卡操作：张三-cyvador.mdb", files.Single());
+                Assert.EndsWith("-刷卡操作：备份测试-cyvador.mdb", files.Single());
                 Assert.Equal("mdb", File.ReadAllText(files.Single()));
                 File.Delete(files.Single());
                 Directory.Delete(dir, true);

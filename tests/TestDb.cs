@@ -22,7 +22,7 @@ namespace CYVADOR.Tests
 
         static TestDb()
         {
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(TestDb).Assembly.Location));
         }
 
         // Recreates every table from db/schema.sql, empties weixinmp and points the program's settings at cyvador_test.
