@@ -32,7 +32,7 @@ namespace CYVADOR.Tests
 
         static Form1 Open()
         {
-            return (Form1)Ui.Call(typeof(StartTests), "OpenMainWindow");
+            return StartTests.OpenMainWindow();
         }
 
         static string Cell(string sql, params object[] args)

@@ -36,7 +36,7 @@ namespace CYVADOR.Tests
         // The main window as StartTests builds it behind the licence check (logged in as 总经理).
         static Form1 OpenMainWindow()
         {
-            return (Form1)typeof(StartTests).GetMethod("OpenMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            return StartTests.OpenMainWindow();
         }
 
         static List<string> Items(Form f, string name)

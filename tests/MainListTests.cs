@@ -57,12 +57,12 @@ namespace CYVADOR.Tests
 
         static Form1 Open()
         {
-            return (Form1)typeof(StartTests).GetMethod("OpenMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            return StartTests.OpenMainWindow();
         }
 
         static Login LogIn(MySqlHelper mysql, string name)
         {
-            return (Login)Ui.Call(typeof(StartTests), "LogIn", mysql, name, "cyvador", null);
+            return StartTests.LogIn(mysql, name, "cyvador");
         }
 
         static List<string> Key(Form1 form, Keys key, Func<Form, bool> onDialog = null, DialogResult boxAnswer = DialogResult.OK)

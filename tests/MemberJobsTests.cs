@@ -34,7 +34,7 @@ namespace CYVADOR.Tests
 
         static Form1 OpenMainWindow()
         {
-            return (Form1)typeof(StartTests).GetMethod("OpenMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            return StartTests.OpenMainWindow();
         }
 
         static List<string> Press(Form1 form, Keys key, Func<Form, bool> onDialog)

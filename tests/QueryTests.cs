@@ -118,7 +118,7 @@ namespace CYVADOR.Tests
             Assert.StartsWith("共6个钟,从", title);
             Assert.Equal(new List<string> {
                 "小李,共3个钟，提成35元，排钟2次，钟数：1,点钟1次，钟数：2,其中足疗,3个钟，推拿,1次，",
-                // 阶梯计算,0,30,2,40: the half clocks up to 2 earn 30 each hour, the two above 2 earn 40: 2 × 30 + 1 × 40.
+                // 阶梯计算,0,30,2,40: the first 2 clocks earn 30 each, the clock above 2 earns 40: 2 × 30 + 1 × 40.
                 "小王,共3个钟，提成100元，其中排钟1次，钟数：3,足疗,3个钟，",
                 "小张,共0个钟，提成0元，其中" }, today);
             Assert.Equal(4, detail.Count);
@@ -127,7 +127,7 @@ namespace CYVADOR.Tests
             Assert.StartsWith("共1个钟,从", before);
             Assert.Equal("小李,共1个钟，提成10元，排钟1次，钟数：1,其中足疗,1个钟，", yesterday[0]);
         }
-   
+
         // 对钟 → 上月 → 查看明细 goes day by day; Enter on a day lists its rows.
         [Fact]
         public void LastMonthCheckWorkGoesDayByDay()

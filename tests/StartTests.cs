@@ -15,7 +15,7 @@ namespace CYVADOR.Tests
             TestDb.Reset();
         }
 
-        static Login LogIn(MySqlHelper mysql, string name, string pd, List<string> boxes = null)
+        internal static Login LogIn(MySqlHelper mysql, string name, string pd, List<string> boxes = null)
         {
             Login lg = new Login(mysql);
             lg.Init();
@@ -27,7 +27,7 @@ namespace CYVADOR.Tests
         }
 
         // What Form1() does once CheckValidity has passed: the preload thread, login, then the window.
-        static Form1 OpenMainWindow()
+        internal static Form1 OpenMainWindow()
         {
             MySqlHelper mysql = new MySqlHelper();
             MethodInfo load = typeof(Form1).GetMethod("LoadMemberTable", BindingFlags.NonPublic | BindingFlags.Static);
