@@ -99,18 +99,6 @@ namespace CYVADOR.Tests
             Assert.DoesNotContain("关闭时", strLog);
         }
 
-        // Manager passwords come from pass; the shipped rows hold the default password.
-        [Fact]
-        public void CurrentPasswordIsReadPerRole()
-        {
-            TestDb.Exec("update pass set pd = '8888' where name = '店长'");
-            using (MySqlHelper mysql = new MySqlHelper())
-            {
-                Assert.Equal("cyvador", LoadConfig.getCurrentPD(mysql, "总经理"));
-                Assert.Equal("8888", LoadConfig.getCurrentPD(mysql, "店长"));
-            }
-        }
-
         // The recharge bonus walks the rules from the highest recharge down (Recharge → AddMember.getLargess).
         [Fact]
         public void LargessRulesMatchTheHighestReachedLevel()

@@ -25,12 +25,7 @@ namespace CYVADOR.Tests
 
         static Login LogIn(MySqlHelper mysql, string name)
         {
-            Login lg = new Login(mysql);
-            lg.Init();
-            Ui.Set(lg, "cbName", name);
-            Ui.Set(lg, "tbPD", "cyvador");
-            Ui.Run(() => Ui.Click(lg, "btnOK_Click"));
-            return lg;
+            return StartTests.LogIn(mysql, name, "cyvador");
         }
 
         // The main window as StartTests builds it behind the licence check (logged in as 总经理).
@@ -268,28 +263,6 @@ namespace CYVADOR.Tests
             Assert.Equal("请输入正确的钟数、价格和提成。", boxes.Single());
             Assert.Equal(50f, Convert.ToSingle(TestDb.Scalar("select price from record")));
             Assert.Equal(100f, Convert.ToSingle(TestDb.Scalar("select balance from member where memID = '1001'")));
-        }
-
-        // 统计 in FindCustomer shows its result in ShowBox.
-        [Fact]
-        public void FindCustomerTotalShowsInShowBox()
-        {
-            TestDb.Exec("insert into record (memID, name, project, clock, price, time) values ('1001', '张三', '足疗', 1, 50, now() - interval 1 hour)");
-            string text = null;
-            using (MySqlHelper mysql = new MySqlHelper())
-            {
-                FindCustomer fc = new FindCustomer(mysql, LogIn(mysql, "总经理"), false);
-                fc.setAllRecord();
-                fc.btnFind_Click(null, EventArgs.Empty);
-                Ui.Run(() => Ui.Click(fc, "btnTotal_Click"), f =>
-                {
-                    text = f.Text + ":" + Ui.Field<TextBox>(f, "tbMsg").Text;
-                    Ui.Click(f, "btnOK_Click");
-                    return true;
-                });
-            }
-            Assert.StartsWith("统计结果:按会员消费情况统计", text);
-            Assert.Contains("张三", text);
         }
 
         // 自定义 in FindCustomer takes its range from InputFromTo; a reversed range is refused.

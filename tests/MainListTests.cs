@@ -309,7 +309,8 @@ namespace CYVADOR.Tests
             form.Dispose();
         }
 
-        // 发送短信 writes to the selected member's phone, with the list line as the draft.
+        // 发送短信 writes to the selected member's phone, with the list line as the draft; SendSMSThread takes
+        // the text (also & and #) to the HD gateway.
         [Fact]
         public void ContextMenuSmsGoesToTheSelectedMember()
         {
@@ -320,7 +321,7 @@ namespace CYVADOR.Tests
             {
                 tel = Ui.Field<TextBox>(f, "tbTel").Text;
                 draft = Ui.Field<TextBox>(f, "tbText").Text;
-                Ui.Set(f, "tbText", "王先生，您预约的足疗已安排");
+                Ui.Set(f, "tbText", "您的会员卡余额100元 & 积分20#");
                 Ui.Click(f, "btnSend_Click");
                 return true;
             }));
@@ -328,8 +329,10 @@ namespace CYVADOR.Tests
             Assert.Equal("13900000003", tel);
             Assert.Equal("会员信息:1003,\t王五,\t余额：200,\t", draft);
             Dictionary<string, object> m = Assert.Single(Sms(1));
+            Assert.Equal("sms", m["kind"]);
+            Assert.Equal("HD", m["gateway"]);
             Assert.Equal("13900000003", m["to"]);
-            Assert.Equal("王先生，您预约的足疗已安排", m["text"]);
+            Assert.Equal("您的会员卡余额100元 & 积分20#", m["text"]);
         }
 
         // Once a day at start: the birthdays of the next BirthdayNoticeDays days are shown, today's get

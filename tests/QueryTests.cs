@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace CYVADOR.Tests
 {
-    // The query hub (F9 → FindRecord) and 交班 (Ctrl+X), opened from the main window behind the licence check.
+    // The query hub (F9 → FindRecord) and 交班 (Ctrl+X), opened from the main window as StartTests builds it behind the licence check.
     [Collection("db")]
     public class QueryTests
     {
@@ -28,12 +27,6 @@ namespace CYVADOR.Tests
             TestDb.Exec("insert into member (memID, name, tel, balance, score, times, type, validity, location, time) values "
                 + "('1001', '张三', '13800000001', 500, 0, 0, '普通卡', '9999-06-18 12:00:00', '一店', '2020-01-01'), "
                 + "('1002', '李四', '13800000002', 500, 0, 5, '次卡', '9999-06-18 12:00:00', '一店', now())");
-        }
-
-        // The main window as StartTests builds it behind the licence check (logged in as 总经理).
-        static Form1 OpenMainWindow()
-        {
-            return (Form1)typeof(StartTests).GetMethod("OpenMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
         // Presses a hotkey in the main window; step handles each dialog as it opens, and a dialog it leaves open is closed after it.
@@ -92,7 +85,7 @@ namespace CYVADOR.Tests
             Record("", "现金", "推拿", 0, 50, "现金", "小李", 5, "排钟", "now()");
             Record("1002", "李四", "足疗", 3, 300, "刷卡", "小王", 10, "排钟", "now()");
             Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "now() - interval 1 day");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             string title = null, before = null;
             List<string> today = null, detail = null, yesterday = null;
             List<string> boxes = Query(form, f =>
@@ -135,7 +128,7 @@ namespace CYVADOR.Tests
             Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "date_format(now() - interval 1 month, '%Y-%m-15 12:00:00')");
             Record("1001", "张三", "足疗", 2, 196, "刷卡", "小李", 20, "点钟", "date_format(now() - interval 1 month, '%Y-%m-16 12:00:00')");
             Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "now()");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> result = null, days = null, rows = null;
             List<string> boxes = Query(form, f =>
             {
@@ -170,15 +163,10 @@ namespace CYVADOR.Tests
         public void QueryButtonsAskForTheirRight()
         {
             TestDb.Exec("update pass set enable = '查询会员记录;' where name = '店长'");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             using (MySqlHelper mysql = new MySqlHelper())
             {
-                Login lg = new Login(mysql);
-                lg.Init();
-                Ui.Set(lg, "cbName", "店长");
-                Ui.Set(lg, "tbPD", "cyvador");
-                Ui.Run(() => Ui.Click(lg, "btnOK_Click"));
-                Ui.SetField(form, "lg", lg);
+                Ui.SetField(form, "lg", StartTests.LogIn(mysql, "店长", "cyvador"));
             }
             List<string> opened = new List<string>();
             List<string> boxes = Query(form, f =>
@@ -206,7 +194,7 @@ namespace CYVADOR.Tests
             Record("1002", "李四", "足疗", 1, 100, "刷卡", "小李", 10, "排钟", "now()");
             TestDb.Exec("insert into recharge (memID, name, `before`, recharge, largess, `after`, time, location) values ('1001', '张三', 300, 200, 50, 550, now(), '一店')");
             TestDb.Exec("insert into history (memID, name, `before`, amount, `current`, comment, time) values ('1001', '张三', 500, -98, 402, '消费:足疗', now())");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> records = null, recharges = null, history = null;
             string total = null;
             List<string> boxes = Query(form, f =>
@@ -244,7 +232,7 @@ namespace CYVADOR.Tests
         {
             TestDb.Config("ScoreBase", "1");
             TestDb.Config("BalanceTimes", "是");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> boxes = Press(form, Keys.F5, f =>
             {
                 if (!(f is SwingCard)) return false;
@@ -296,7 +284,7 @@ namespace CYVADOR.Tests
         public void RevokedRechargeIsTakenBack()
         {
             TestDb.Exec("insert into largess (recharge, largess, membertype, validitydays) values (200, 50, '', 0)");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> boxes = Press(form, Keys.F8, f =>
             {
                 if (!(f is Recharge)) return false;
@@ -337,7 +325,7 @@ namespace CYVADOR.Tests
             Record("", "现金", "推拿", 0, 50, "现金", "小李", 5, "排钟", "now()");
             Record("", "现金", "足疗", 1, 100, "现金", "小张", 10, "排钟", "now()", "二店");
             Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "now()");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> records = null, after = null;
             List<string> boxes = Query(form, f =>
             {
@@ -371,7 +359,7 @@ namespace CYVADOR.Tests
             Record("", "现金", "推拿", 0, 50, "现金", "小李", 5, "排钟", "now() - interval 1 second");
             Record("1002", "李四", "足疗", 1, 100, "刷卡", "小王", 10, "排钟", "now()");
             Record("1001", "张三", "足疗", 1, 98, "刷卡", "小李", 10, "排钟", "now() - interval 2 day");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> records = null, total = null;
             List<string> boxes = Query(form, f =>
             {
@@ -410,7 +398,7 @@ namespace CYVADOR.Tests
         {
             Record("1001", "张三", "足疗", 2, 196, "刷卡", "小李", 20, "点钟", "now()");
             TestDb.Exec("update member set balance = 304, score = 19 where memID = '1001'");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> boxes = Query(form, f =>
             {
                 if (f is FindRecord) Ui.Click(f, "btnOperator_Click");
@@ -449,7 +437,7 @@ namespace CYVADOR.Tests
             Record("1001", "张三", "足疗", 2, 196, "刷卡", "小王", 20, "点钟", "now()");
             Record("", "现金", "推拿", 0, 50, "现金", "小李", 5, "排钟", "now()");
             Record("", "现金", "足疗", 1, 100, "现金", "小张", 10, "排钟", "now()", "二店");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> records = null, total = null;
             List<string> boxes = Query(form, f =>
             {
@@ -483,7 +471,7 @@ namespace CYVADOR.Tests
             TestDb.Exec("insert into recharge (memID, name, `before`, recharge, largess, `after`, time, location) values ('1001', '张三', 250, 200, 50, 500, now(), '一店')");
             TestDb.Exec("insert into account (type, amount, time, comment, location) values ('收入', 30, now(), '卖油', '一店'), ('支出', 20, now(), '毛巾', '一店'), ('收入', 1000, now(), '房租', '二店')");
             TestDb.Exec("insert into member (memID, name, balance, type, location, time) values ('2001', '赵六', 80, '普通卡', '二店', now())");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             TotalManagement tm = null;
             List<string> boxes = Query(form, f =>
             {
@@ -525,7 +513,7 @@ namespace CYVADOR.Tests
         public void PointsAreExchangedByTheRule()
         {
             TestDb.Exec("update member set score = 120 where memID = '1001'");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             List<string> found = null, after = null;
             List<string> boxes = Query(form, f =>
             {
@@ -583,7 +571,7 @@ namespace CYVADOR.Tests
             Record("", "现金", "足疗", 1, 100, "现金", "小张", 10, "排钟", "now()", "二店");
             TestDb.Exec("insert into recharge (memID, name, recharge, largess, time, location) values ('1001', '张三', 200, 50, now(), '一店')");
             TestDb.Exec("insert into account (type, amount, time, location) values ('收入', 30, now(), '一店'), ('支出', 20, now(), '一店'), ('收入', 1000, now(), '二店')");
-            Form1 form = OpenMainWindow();
+            Form1 form = StartTests.OpenMainWindow();
             string left = null;
             List<string> boxes = Press(form, Keys.Control | Keys.X, f =>
             {

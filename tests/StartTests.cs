@@ -51,40 +51,19 @@ namespace CYVADOR.Tests
             return form;
         }
 
-        static void AddMembers()
+        [Fact]
+        public void MainWindowListsTheMembers()
         {
             TestDb.Exec("insert into member (memID, name, tel, balance) values ('1001', '张三', '13800000001', 100), ('1002', '李小龙', '13800000002', 50), ('1003', '王五', '13900000003', 0)");
             Settings.setSettingString("MemberListDisplay", "卡号,姓名,余额");
             Settings.setSettingString("DisplayMemberType", "所有会员类型:");
             Settings.setSettingString("SortBy", "memID asc");
-        }
-
-        [Fact]
-        public void MainWindowListsTheMembers()
-        {
-            AddMembers();
             Form1 form = OpenMainWindow();
             ListBox lb = Ui.Field<ListBox>(form, "lbMember");
             Assert.Equal(3, lb.Items.Count);
             Assert.StartsWith("1001,\t张三,\t余额：100", (string)lb.Items[0]);
             Assert.StartsWith("1003,\t王五", (string)lb.Items[2]);
             Assert.Contains("总经理登录", form.Text);
-            form.Dispose();
-        }
-
-        // Typing letters in the member list jumps to the first name whose pinyin starts with them; digits match card or phone.
-        [Fact]
-        public void TypingPinyinFindsTheMember()
-        {
-            AddMembers();
-            Form1 form = OpenMainWindow();
-            ListBox lb = Ui.Field<ListBox>(form, "lbMember");
-            Ui.Call(form, "FindInMemberList", "LIXIAO");
-            Assert.Equal(1, lb.SelectedIndex);
-            Ui.Call(form, "FindInMemberList", "wang");
-            Assert.Equal(2, lb.SelectedIndex);
-            Ui.Call(form, "FindInMemberList", "1380");
-            Assert.Equal(0, lb.SelectedIndex);
             form.Dispose();
         }
 

@@ -224,24 +224,6 @@ namespace CYVADOR.Tests
             }
         }
 
-        // 发送短信 from the member list: SendSMSDialog 发送 → SendSMSThread → the HD gateway.
-        [Fact]
-        public void SingleSmsReachesTheGateway()
-        {
-            TestDb.Config("SMSServer", "HD");
-            using (MySqlHelper mysql = new MySqlHelper())
-            {
-                SendSMSDialog dlg = new SendSMSDialog(mysql, "13800000001");
-                Ui.Set(dlg, "tbText", "您的会员卡余额100元 & 积分20#");
-                Assert.Empty(Ui.Run(() => Ui.Click(dlg, "btnSend_Click")));
-            }
-            Dictionary<string, object> m = Assert.Single(Messages(1));
-            Assert.Equal("sms", m["kind"]);
-            Assert.Equal("HD", m["gateway"]);
-            Assert.Equal("13800000001", m["to"]);
-            Assert.Equal("您的会员卡余额100元 & 积分20#", m["text"]);
-        }
-
         // 群发短信 to all members through the LK gateway, with the opt-out suffix.
         [Fact]
         public void GroupSmsReachesTheGateway()
