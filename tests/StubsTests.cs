@@ -13,6 +13,36 @@ namespace CYVADOR.Tests
     [Collection("db")]
     public class StubsTests
     {
+        static readonly Type SpeakerType = Type.GetType("CYVADOR.Speaker, CYVADOR");
+
+        [Fact]
+        public void SpeakerAndShortcutRunUnderMono()
+        {
+            TestDb.Reset();
+            TextWriter old = Console.Out;
+            StringWriter sw = new StringWriter();
+            Console.SetOut(sw);
+            try
+            {
+                Ui.Call(SpeakerType, "Speak", "欢迎光临", true, false);
+                Ui.Call(SpeakerType, "setVolume", 50);
+                // winmm through the dllmap to libwinapi.so
+                Ui.Call(SpeakerType, "getVolume");
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            Assert.Contains("欢迎光临", sw.ToString());
+
+            string dir = Path.Combine(Path.GetTempPath(), "cyvador-shortcut");
+            Utility.CreateShortcut(dir, "ixlezo", "/opt/ixlezo/CYVADOR.exe", "会员管理");
+            string lnk = File.ReadAllText(Path.Combine(dir, "ixlezo.lnk"));
+            Assert.Contains("TargetPath=/opt/ixlezo/CYVADOR.exe", lnk);
+            Assert.Contains("WorkingDirectory=/opt/ixlezo", lnk);
+            Assert.Contains("Description=会员管理", lnk);
+        }
+
         [Fact]
         public void GroupMessageErrorCodeReachesCaller()
         {
