@@ -67,6 +67,18 @@ namespace CYVADOR.Tests
             form.Dispose();
         }
 
+        // The shipped schema holds no ValidityDateTime, so the start stops at the licence check.
+        [Fact]
+        public void LicenceCheckRefusesTheShippedDatabase()
+        {
+            using (MySqlHelper mysql = new MySqlHelper())
+            {
+                Form1 form = new Form1(new string[0]);
+                Assert.False((bool)Ui.Call(form, "CheckValidity", mysql));
+                form.Dispose();
+            }
+        }
+
         [Fact]
         public void LoginRefusesAWrongPassword()
         {
