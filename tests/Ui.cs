@@ -111,6 +111,8 @@ namespace CYVADOR.Tests
             // Dialogs already open belong to an outer Run.
             HashSet<Form> seen = new HashSet<Form>();
             foreach (Form f in Application.OpenForms) seen.Add(f);
+            // Mono gives each modal dialog an owner; one left to the finalizer at exit lays out a dead owner and fails.
+            List<Form> shown = new List<Form>();
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
@@ -119,6 +121,7 @@ namespace CYVADOR.Tests
                 {
                     if (!f.Modal || !f.Visible || seen.Contains(f)) continue;
                     seen.Add(f);
+                    shown.Add(f);
                     FieldInfo text = f.GetType().GetField("msgbox_text", All);
                     if (text != null)
                     {
@@ -152,6 +155,8 @@ namespace CYVADOR.Tests
             {
                 timer.Stop();
                 timer.Dispose();
+                foreach (Form f in shown)
+                    if (!f.IsDisposed && !f.Visible) f.Dispose();
             }
             return texts;
         }
